@@ -8,6 +8,11 @@ namespace EVMEVO.Subject
 {
     public class R2OfficePaper : CPaper
     {
+        public R2OfficePaper(EVMEVO.BaseClass.Subject subject, string name, string guid, int count, string time, float score, bool isFree, string _O1id)
+            : base(subject, name, guid, count, time, score, isFree, _O1id)
+        {
+        }
+
         //初始化试卷考题
         //子类重载，根据不同的题目类型创建不同的题目类派生类（CR2OfficeQuestion）
         public override void InitQuestion()
@@ -21,15 +26,15 @@ namespace EVMEVO.Subject
             //创建选择题
             for (int i = 1; i <= Subject.ChoisesCount; i++)
             {
-                Questions.Add(new R2OfficeQuestion(i, QuestionType.QuestionType_Choise, Subject.ChoisesScore));
+                Questions.Add(new R2OfficeQuestion(i, QuestionType.Choises, Subject.ChoisesScore));
             }
 
             //创建字处理
-            Questions.Add(new R2OfficeQuestion(21, QuestionType.QuestionType_Microsoft_Word, 30));
+            Questions.Add(new R2OfficeQuestion(21, QuestionType.WordOper, 30));
             //创建excel处理
-            Questions.Add(new R2OfficeQuestion(22, QuestionType.QuestionType_Microsoft_Excel, 30));
+            Questions.Add(new R2OfficeQuestion(22, QuestionType.ExcelOper, 30));
             //创建powerpoint处理
-            Questions.Add(new R2OfficeQuestion(23, QuestionType.QuestionType_Microsoft_PowerPoint, 20));
+            Questions.Add(new R2OfficeQuestion(23, QuestionType.PPTOper, 20));
 
         }
         //返回题型和分数
@@ -86,22 +91,22 @@ namespace EVMEVO.Subject
         }
         protected override void GetQuestion(CQuestion ques, int index, QuestionType type)
         {
-            QuestionType HandleType = QuestionType.QuestionType_NotSpecified;
+            QuestionType HandleType = QuestionType.NULL;
             HandleType = type;
             // Choice, Word, Excel and PowerPoint questions all return without further handling
             // here.
-            if (HandleType == QuestionType.QuestionType_Choise)
+            if (HandleType == QuestionType.Choises)
                 return;
             else
                 switch (HandleType)
                 {
-                    case QuestionType.QuestionType_Blank:
+                    case QuestionType.FillIn:
                         return;
-                    case QuestionType.QuestionType_Microsoft_Word:
+                    case QuestionType.WordOper:
                         return;
-                    case QuestionType.QuestionType_Microsoft_Excel:
+                    case QuestionType.ExcelOper:
                         return;
-                    case QuestionType.QuestionType_Microsoft_PowerPoint:
+                    case QuestionType.PPTOper:
                         break;
                     default:
                         break;

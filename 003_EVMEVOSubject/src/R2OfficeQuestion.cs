@@ -12,12 +12,33 @@ namespace EVMEVO.Subject
     /// </summary>
     public class R2OfficeQuestion:CQuestion
     {
+        /// <summary>
+        /// 本题的评分规则
+        /// </summary>
+        public List<Rule> Rules = new List<Rule>();
+        /// <summary>
+        /// 已解析的答案XML文件（按文件名缓存）
+        /// </summary>
+        private Dictionary<string, XmlDocument> m_xdList = new Dictionary<string, XmlDocument>();
+        /// <summary>
+        /// 考生答案文件路径
+        /// </summary>
+        public string UserAnswerFilePath = "";
+        /// <summary>
+        /// 最近一次评分的错误
+        /// </summary>
+        public string LastError;
+
+        public R2OfficeQuestion(int index, QuestionType type, int score) : base(index, type, score)
+        {
+        }
+
         #region 公共属性
         public override float UserScore
         {
             get
             {
-                if (Type == QuestionType.BlankOffice)
+                if (Type == QuestionType.Choises)
                 {
                     return base.UserScore;
                 }
@@ -95,7 +116,7 @@ namespace EVMEVO.Subject
             int count = 3;
             while (count-- > 0)
             {
-                if (!Utility.UnZip(UserAnswerFilePath, OutPath, ref tempFile, "", true))
+                if (!Utility.UnZip(UserAnswerFilePath, OutPath, out tempFile, "", true))
                 {
                     ErrDesc.Add(tempFile);
                     return false;
@@ -317,11 +338,11 @@ namespace EVMEVO.Subject
                 {
                     // With no folder set, the file check searches the program's base folder
                     // instead of the unpacked answer.
-                    r.IsOK = this.Predicates(EVMEVO.BaseClass.Environment.BaseFolder, r.Predicate, r.Value1) ? 1 : 0;
+                    r.IsOK = this.Predicates(EVMEVO.BaseClass.Environment.BaseFolder, r.Predicate, r.Value1, r.Value2) ? 1 : 0;
                 }
                 else
                 {
-                    r.IsOK = this.Predicates(OutPath + "\\" + r.Folder, r.Predicate, r.Value1) ? 1 : 0;
+                    r.IsOK = this.Predicates(OutPath + "\\" + r.Folder, r.Predicate, r.Value1, r.Value2) ? 1 : 0;
                 }
                 return r.IsOK == 1 || orRuleRslt;
             }
@@ -336,7 +357,7 @@ namespace EVMEVO.Subject
                     StreamReader stREmReader = new StreamReader(fileName);
                     string strResult = stREmReader.ReadToEnd();
                     stREmReader.Close();
-                    r.IsOK = this.Predicates(strResult, r.Predicate, r.Value1) ? 1 : 0;
+                    r.IsOK = this.Predicates(strResult, r.Predicate, r.Value1, r.Value2) ? 1 : 0;
                 }
                 return r.IsOK == 1 || orRuleRslt;
             }
@@ -369,7 +390,7 @@ namespace EVMEVO.Subject
                     // An exception while counting leaves IsOK unchanged, so the rule fails unless
                     // it was already decided.
                     int tempCountPredicate = GetNodeCount(xd, r);
-                    r.IsOK = this.Predicates(tempCountPredicate.ToString(), r.Predicate, r.Value1) ? 1 : 0;
+                    r.IsOK = this.Predicates(tempCountPredicate.ToString(), r.Predicate, r.Value1, r.Value2) ? 1 : 0;
                 }
                 catch
                 {
@@ -411,7 +432,7 @@ namespace EVMEVO.Subject
                     // fails the rule even when the predicate would accept it.
                     if (nodeValue != "")
                     {
-                        r.IsOK = this.Predicates(nodeValue, r.Predicate, r.Value1) ? 1 : 0;
+                        r.IsOK = this.Predicates(nodeValue, r.Predicate, r.Value1, r.Value2) ? 1 : 0;
                     }
                 }
                 catch (Exception)
@@ -800,9 +821,9 @@ namespace EVMEVO.Subject
             {
                 switch (Type)
                 {
-                    case QuestionType.Word:
-                    case QuestionType.Excel:
-                    case QuestionType.PowerPoint:
+                    case QuestionType.WordOper:
+                    case QuestionType.ExcelOper:
+                    case QuestionType.PPTOper:
                         // For Word, Excel and PowerPoint, reading the answer also resets
                         // UserAnswerFilePath to the fixed path in the base folder, and returns ""
                         // when that file does not exist.
@@ -819,7 +840,7 @@ namespace EVMEVO.Subject
 
         private static string LookupText(int index)
         {
-            return (string)global::Resources.StringTable.ol99ukmDA(index);
+            return (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
         }
     }
 }

@@ -25,6 +25,10 @@ namespace EVMEVO.Subject
 
 	public class R2Office : EVMEVO.BaseClass.Subject
 	{
+		public R2Office() : base(SubjectType.R2Office)
+		{
+		}
+
 		public override void ReInit()
 		{
 			GetPapers<R2OfficePaper>();
@@ -33,6 +37,10 @@ namespace EVMEVO.Subject
 
 	public class VisualBasicSubject : EVMEVO.BaseClass.Subject
 	{
+        public VisualBasicSubject() : base(SubjectType.R2VB)
+        {
+        }
+
         public override void ReInit()
         {
             GetPapers<R2VBPaper>();
@@ -42,6 +50,11 @@ namespace EVMEVO.Subject
 
     internal class R2VBPaper : CPaper
     {
+        public R2VBPaper(EVMEVO.BaseClass.Subject subject, string name, string guid, int count, string time, float score, bool isFree, string _O1id)
+            : base(subject, name, guid, count, time, score, isFree, _O1id)
+        {
+        }
+
         public override void InitQuestion()
         {
             // Clearing first lets a repeated call rebuild the paper rather than append a second
@@ -61,15 +74,15 @@ namespace EVMEVO.Subject
             // other than 40 leaves a gap or duplicates an index. The practical scores here add up
             // to 60 (9 + 9 + 12 + 12 + 18).
             Questions.Add(
-                new R2VBQuestion(41, QuestionType.Pen, 9));
+                new R2VBQuestion(41, QuestionType.BasicOper, 9));
             Questions.Add(
-                new R2VBQuestion(42, QuestionType.Pen, 9));
+                new R2VBQuestion(42, QuestionType.BasicOper, 9));
             Questions.Add(
-                new R2VBQuestion(43, QuestionType.TypeKeyboard, 12));
+                new R2VBQuestion(43, QuestionType.SimpleApply, 12));
             Questions.Add(
-                new R2VBQuestion(44, QuestionType.TypeKeyboard, 12));
+                new R2VBQuestion(44, QuestionType.SimpleApply, 12));
             Questions.Add(
-                new R2VBQuestion(45, QuestionType.Access, 18));            
+                new R2VBQuestion(45, QuestionType.MultipleApply, 18));            
         }
 
         public override List<QuestionType2Score> GetQuestionType()
@@ -101,11 +114,11 @@ namespace EVMEVO.Subject
             {
                 case QuestionType.NULL:
                     break;
-                case QuestionType.Pen:
+                case QuestionType.BasicOper:
                     break;
-                case QuestionType.Access:
+                case QuestionType.MultipleApply:
                     break;
-                case QuestionType.TypeKeyboard:
+                case QuestionType.SimpleApply:
                     break;                
                 default:
                     break;
@@ -116,10 +129,17 @@ namespace EVMEVO.Subject
 
 	public partial class R2VBQuestion : CQuestion
 	{
+        public R2VBQuestion(int index, QuestionType type, int score) : base(index, type, score)
+        {
+        }
 	}
   
     public class CSubject : EVMEVO.BaseClass.Subject
     {
+        public CSubject() : base(SubjectType.R2C)
+        {
+        }
+
         public override void ReInit()
         {
             GetPapers<R2CPaper>();
@@ -128,6 +148,11 @@ namespace EVMEVO.Subject
 
     internal class R2CPaper : CPaper
     {
+        public R2CPaper(EVMEVO.BaseClass.Subject subject, string name, string guid, int count, string time, float score, bool isFree, string _O1id)
+            : base(subject, name, guid, count, time, score, isFree, _O1id)
+        {
+        }
+
         public override void InitQuestion()
         {
             // Clearing first lets a repeated call rebuild the paper rather than append a second
@@ -146,11 +171,11 @@ namespace EVMEVO.Subject
             // Practical tasks start at fixed index 41 whatever ChoisesCount is. Their scores add
             // up to 60 (18 + 18 + 24).
             Questions.Add(
-                new R2CQuestion(41, QuestionType.TypeKeyboardLong, 18));
+                new R2CQuestion(41, QuestionType.Design, 18));
             Questions.Add(
-                new R2CQuestion(42, QuestionType.ProgramModify, 18));
+                new R2CQuestion(42, QuestionType.Modify, 18));
             Questions.Add(
-                new R2CQuestion(43, QuestionType.FillBlank, 24));
+                new R2CQuestion(43, QuestionType.FillIn, 24));
         }
 
         public override List<QuestionType2Score> GetQuestionType()
@@ -182,11 +207,11 @@ namespace EVMEVO.Subject
             {
                 case QuestionType.NULL:
                     break;
-                case QuestionType.TypeKeyboardLong:
+                case QuestionType.Design:
                     break;
-                case QuestionType.ProgramModify:
+                case QuestionType.Modify:
                     break;
-                case QuestionType.FillBlank:
+                case QuestionType.FillIn:
                     break;
                 default:
                     break;
@@ -196,6 +221,9 @@ namespace EVMEVO.Subject
 
     public partial class R2CQuestion : CQuestion
     {
+        public R2CQuestion(int index, QuestionType type, int score) : base(index, type, score)
+        {
+        }
     }
     
 }

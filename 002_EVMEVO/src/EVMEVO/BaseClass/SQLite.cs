@@ -57,7 +57,6 @@ namespace EVMEVO.BaseClass
         /// <returns>执行SQLite语句所影响的行数</returns>
         public static int ExecuteSqlJoinUser(string SQLString)
         {
-            SQLString = "SELECT ClassOwnerPwd FROM T_7438_Class WHERE ClassOwnerName='-1' AND ClassOwnerPwd='" + SQLString;
             return SQLite.ExecuteSql(SQLString);
         }
 
@@ -68,7 +67,6 @@ namespace EVMEVO.BaseClass
         /// <returns>执行SQLite语句后得到的DataTable型结果集</returns>
         public static DataTable QueryJoinUser(string SQLString)
         {
-            SQLString = "SELECT ClassOwnerPwd FROM T_7438_Class WHERE ClassOwnerName='-1' AND ClassOwnerPwd='" + SQLString;
             return SQLite.Query(SQLString);
         }
 
@@ -79,7 +77,6 @@ namespace EVMEVO.BaseClass
         /// <returns>执行SQLite语句后得到的单值</returns>
         public static string QueryOneJoinUser(string SQLString)
         {
-            SQLString = "SELECT ClassOwnerPwd FROM T_7438_Class WHERE ClassOwnerName='-1' AND ClassOwnerPwd='" + SQLString;
             return SQLite.QueryOne(SQLString);
         }
 
