@@ -751,7 +751,7 @@ namespace EVMEVO.Update
 
 		internal static string GetResourceString(int index)
 		{
-			return (string)ResourceTable.StringTable.ol99ukmDA(index);
+			return (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
 		}
 
 		#endregion

@@ -153,7 +153,7 @@ namespace EVMEVO.Update
 
         internal static string GetString(int id)
         {
-            return Resources.StringTable.ol99ukmDA(id);
+            return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(id);
         }
     }
 }

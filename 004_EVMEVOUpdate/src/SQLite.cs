@@ -131,7 +131,7 @@ namespace EVMEVO.Update
 
         internal static string LookupConnectionString(int index)
         {
-            return (string)Resources.StringTable.ol99ukmDA(index);
+            return (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
         }
     }
 }//end namespace

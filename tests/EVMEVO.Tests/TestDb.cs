@@ -28,6 +28,36 @@ namespace EVMEVO.Tests
             SQLite.ExecuteSql(sql);
         }
 
+        /// <summary>Runs a call that shows modal boxes, answering each box that opens with <paramref name="answer"/>; gives the boxes' texts.</summary>
+        public static System.Collections.Generic.List<string> AnswerModals(Action call, System.Windows.Forms.DialogResult answer = System.Windows.Forms.DialogResult.OK)
+        {
+            var seen = new System.Collections.Generic.List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+                    if (f.Modal && f.Visible)
+                    {
+                        seen.Add(f.Text + "|" + string.Join("|", AllTexts(f)));
+                        f.DialogResult = answer;
+                        break;
+                    }
+            };
+            timer.Start();
+            try { call(); }
+            finally { timer.Dispose(); }
+            return seen;
+        }
+
+        static System.Collections.Generic.IEnumerable<string> AllTexts(System.Windows.Forms.Control c)
+        {
+            foreach (System.Windows.Forms.Control child in c.Controls)
+            {
+                yield return child.Text;
+                foreach (string t in AllTexts(child)) yield return t;
+            }
+        }
+
         static void Sqlite3(string db, string file)
         {
             var psi = new ProcessStartInfo("sqlite3", "\"" + db + "\"") { RedirectStandardInput = true, UseShellExecute = false };
