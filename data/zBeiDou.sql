@@ -20,6 +20,9 @@ CREATE TABLE userstate(status INTEGER, guid TEXT, userguid TEXT, datetime TEXT, 
 CREATE TABLE tbUserSetting(userName TEXT, autologin TEXT, accessToken TEXT, loginTime INTEGER, rscUrl TEXT,
   userMobile TEXT UNIQUE, avatar TEXT, userGUID TEXT GENERATED ALWAYS AS (userMobile) VIRTUAL);
 CREATE VIEW users AS SELECT userGUID AS ID, userName AS Name FROM tbUserSetting;
+CREATE TABLE T_CQuestion(Name TEXT, UID TEXT, ldqID TEXT, Title TEXT, Content TEXT, Chapter TEXT, Tag TEXT,
+  Answer TEXT, Analysis TEXT, Score INTEGER, Level INTEGER, Source TEXT, UserID TEXT, Remark TEXT, Like BOOLEAN,
+  SelfAnswer INTEGER, RightCount INTEGER, ErrorCount INTEGER, CreateTime TEXT, UpdateTime TEXT);
 CREATE TABLE latestpaper(latestpapers TEXT);
 INSERT INTO latestpaper VALUES('1');
 CREATE VIEW paper_join_user AS SELECT p.*, u.userGUID AS UserGuid FROM paper p CROSS JOIN tbUserSetting u;

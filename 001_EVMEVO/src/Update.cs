@@ -4,6 +4,7 @@ using System.Net;
 using System.IO;
 using System.Diagnostics;
 using EVMEVO.BaseClass;
+using Environment = System.Environment;
 using System.Windows.Forms;
 
 

@@ -28,4 +28,13 @@ public Subject Subject{[MethodImpl(MethodImplOptions.NoInlining)]get{return _sub
 [MethodImpl(MethodImplOptions.NoInlining)]public virtual List<QuestionType2Score> GetQuestionType(){var lstType = new List<QuestionType2Score>();foreach(CQuestion q in Questions){var Score = lstType.Find(item => item.Type == q.Type);if(Score == null)lstType.Add(new QuestionType2Score(q.Type, q.Score));else Score.Score += q.Score;}return lstType;}/// <summary>
 /// 释放资源
 /// </summary>
-[MethodImpl(MethodImplOptions.NoInlining)]public void Dispose(){Questions.ForEach(q => q.Dispose());Questions.Clear();}private static string SqlText(string value){return value == null ? null : value.Replace("'", "''");}}}
+[MethodImpl(MethodImplOptions.NoInlining)]public void Dispose(){Questions.ForEach(q => q.Dispose());Questions.Clear();}/// <summary>
+/// 加载试卷：初始化题目并从数据库读取
+/// </summary>
+public void Load(){InitQuestion();GetQuestions();}/// <summary>
+/// 需要解锁：试卷不免费且科目未解锁
+/// </summary>
+public bool NeedUnlock{get{return !IsFree && !Subject.IsUnlocked;}}/// <summary>
+/// 价格
+/// </summary>
+public string Price{get;set;}private static string SqlText(string value){return value == null ? null : value.Replace("'", "''");}}}

@@ -24,6 +24,16 @@ namespace EVMEVO.Properties {
             }
         }
         
+        /// <summary>
+        ///   查找 System.Drawing.Bitmap 类型的本地化资源。
+        /// </summary>
+        internal static global::System.Drawing.Bitmap ReviewText {
+            get {
+                object obj = ResourceManager.GetObject("ReviewText", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal static global::System.Globalization.CultureInfo Culture {
             get {

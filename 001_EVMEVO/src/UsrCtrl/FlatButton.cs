@@ -172,6 +172,20 @@ namespace EVMEVO.UsrCtrl
 
         protected bool m_bMouseDown = false;
 
+        /// <summary>
+        /// 按下状态
+        /// </summary>
+        public bool Pressed
+        {
+            get { return m_bMouseDown; }
+            set { m_bMouseDown = value; }
+        }
+
+        /// <summary>
+        /// 圆角
+        /// </summary>
+        public bool Rounded { get; set; }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             e.Graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;

@@ -6,7 +6,6 @@ namespace EVMEVO.View
 	using EVMEVO.BaseClass;
     using System.Threading;
     using EVMEVO.Subject;
-    using EVMEVO.View.Controls;
 
     static class Program
     {
@@ -36,9 +35,9 @@ namespace EVMEVO.View
                 {
                     Utility.WriteLog("进行自动升级");
 					new MsgBox("检测到有版本更新，开始自动更新。自动更新后请重启软件！", "", MessageBoxButtons.OK, true).ShowCountDown(3);
-					// The updater is started with "-full" and this process exits, so the two do
+					// The updater is started with "Setup" and this process exits, so the two do
 					// not run side by side.
-					System.Diagnostics.Process.Start(Application.StartupPath + "\\Autoupdate.exe", "-full");
+					System.Diagnostics.Process.Start(Application.StartupPath + "\\Autoupdate.exe", "Setup");
 					Application.Exit();
                 }
                 else
@@ -67,7 +66,7 @@ namespace EVMEVO.View
             {
 				new MsgBox("出现问题，请重启软件", "", MessageBoxButtons.OK, true).ShowCountDown(4);
                 Utility.WriteLog("软件出现问题："+e.ToString());
-                EVMEVO.BaseClass.UserStatistics.Record(UserStatisticsType.PROGRAMEXCEPTION, "", e.ToString(), "");
+                EVMEVO.BaseClass.UserStatistics.Record(UserStatisticsType.SystemError, "", e.ToString(), "");
             }
             return;
 

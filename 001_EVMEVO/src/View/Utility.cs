@@ -24,7 +24,7 @@ namespace EVMEVO.View
                 case EVMEVO.BaseClass.QuestionType.listM:
                     name = ((string)(GetString(6630)));
                     break;
-                case EVMEVO.BaseClass.QuestionType.singleChoice:
+                case EVMEVO.BaseClass.QuestionType.Choises:
                     name = ((string)(GetString(6642)));
                     break;
                 case EVMEVO.BaseClass.QuestionType.programming:
@@ -42,7 +42,7 @@ namespace EVMEVO.View
                 case EVMEVO.BaseClass.QuestionType.programmingModify:
                     name = ((string)(GetString(6712)));
                     break;
-                case EVMEVO.BaseClass.QuestionType.multiChoice:
+                case EVMEVO.BaseClass.QuestionType.MultiChoises:
                     name = ((string)(GetString(6582)));
                     break;
                 case EVMEVO.BaseClass.QuestionType.blank:

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using EVMEVO.UsrCtrl;
 using EVMEVO.Subject;
 using EVMEVO.BaseClass;
-using EVMEVO.Logic;
-using EVMEVO.J2XX.Data;
 
 namespace EVMEVO.View
 {
@@ -23,17 +21,17 @@ namespace EVMEVO.View
             // the question object.
             if (!q.IsLoaded)
             {
-                DataTable dt = DBLogic.GetInstance().ExecSql("SELECT * FROM T_CQuestion WHERE Name='" + SqlText(q.Name) + "';");
+                DataTable dt = SQLite.Query("SELECT * FROM T_CQuestion WHERE Name='" + SqlText(q.GUID) + "';");
                 DataRow dr = dt.Rows[0];
                 q.Index = m_nIndex;
                 FillQuestion(q, dr);
                 // In Recite mode the answer is shown as soon as the question is loaded.
                 q.ShowAnswer = m_examMode == ExamMode.Recite;
             }
-            wbChoises.Navigate(q.HtmlFile);
+            wbChoises.Navigate(q.HTMLPath);
             btnPrev.Visible = m_nIndex != 1;
             btnNext.Visible = m_nIndex != Questions.Count;
-            m_lstBtn.ForEach(b => b.MarkCurrent(false));
+            m_lstBtn.ForEach(b => b.IsCurrent = false);
             if (rbIsLike.Visible)
             {
                 // Clearing the flag makes rbIsLike_CheckedChanged return early, so showing the
@@ -58,37 +56,37 @@ namespace EVMEVO.View
 
         private void SetLikeControl(CheckBox cb, bool IsLike)
         {
-            cb.Image = IsLike ? Properties.Resources.Liked : Properties.Resources.NotLiked;
+            cb.Image = IsLike ? Resource1.like : Resource1.notlike;
             cb.Text = IsLike ? "已会" : "未会";
             cb.ForeColor = IsLike ? Color.FromArgb(254, 158, 20) : Color.Gray;
         }
 
         public void OnChoose(string option)
         {
-            Questions[m_nIndex - 1].SelfChoice = option.ToUpper();
+            Questions[m_nIndex - 1].UserAnswer = option.ToUpper();
             // The number buttons show one page of 50 questions, so question 73 maps to button
             // (73-1)%50 = 22.
-            m_lstBtn[((m_nIndex - 1) % 50)].MarkChoosed(true);
+            m_lstBtn[((m_nIndex - 1) % 50)].IsAnswered = true;
 
             if (Questions[m_nIndex - 1].Answer == option.ToUpper())
             {
                 // Moves on automatically after a right answer, except on the last question. The
                 // delay runs on a separate thread.
                 if (m_nIndex < Questions.Count)
-                    new System.Threading.Thread(new System.Threading.ThreadStart(DelayNext)).Start();
-                m_lstBtn[((m_nIndex - 1) % 50)].MarkRight(true);
+                    new System.Threading.Thread(new System.Threading.ThreadStart(Finish)).Start();
+                m_lstBtn[((m_nIndex - 1) % 50)].IsCorrect = true;
                 if (cbClearFault.Checked)
                 {
-                    DBLogic.GetInstance().ExecNonQuery("UPDATE T_CQuestion SET SelfAnswer=1 WHERE Name='" + SqlText(Questions[m_nIndex - 1].Name) +
+                    SQLite.ExecuteSql("UPDATE T_CQuestion SET SelfAnswer=1 WHERE Name='" + SqlText(Questions[m_nIndex - 1].GUID) +
                         "' AND UserID = '" + SqlText(Global.LoginUserID) + "';");
                 }
             }
             else
             {
-                m_lstBtn[((m_nIndex - 1) % 50)].MarkRight(false);
-                FaultBook.Add(Questions[m_nIndex - 1].Name, Questions[m_nIndex - 1].Chapter);
-                if (!m_lstFaultQuestion.Contains(Questions[m_nIndex - 1].Name))
-                    m_lstFaultQuestion.Add(Questions[m_nIndex - 1].Name);
+                m_lstBtn[((m_nIndex - 1) % 50)].IsCorrect = false;
+                UserStatistics.Record(UserStatisticsType.FaultQuestion, Global.LoginUserID, "", Questions[m_nIndex - 1].GUID);
+                if (!m_lstFaultQuestion.Contains(Questions[m_nIndex - 1].GUID))
+                    m_lstFaultQuestion.Add(Questions[m_nIndex - 1].GUID);
             }
 
             // SelfAnswer is counted as 1 for right, 0 for wrong and below 0 for not yet answered.
@@ -150,8 +148,8 @@ namespace EVMEVO.View
             }
             Questions.ForEach(q => q.NotMarked = false);
             // Rows for questions missed in this session are deleted for the logged-in user.
-            m_lstFaultQuestion.ForEach(s => DBLogic.GetInstance().ExecSql("DELETE FROM T_CQuestion WHERE Name='" + SqlText(s) + "' AND UserID = '" + SqlText(Global.LoginUserID) + "';"));
-            UserStatistics.UsrStatistics(UserStatisticsType.Class_UI_Practice, Global.LoginUserID, "", "");
+            m_lstFaultQuestion.ForEach(s => SQLite.Query("DELETE FROM T_CQuestion WHERE Name='" + SqlText(s) + "' AND UserID = '" + SqlText(Global.LoginUserID) + "';"));
+            UserStatistics.Record(UserStatisticsType.ModuleExerciseEnd, Global.LoginUserID, "", "");
             // Answers are reset only after statistics are recorded, so the question objects start
             // unanswered if they are used again.
             Questions.ForEach(q => q.SelfAnswer = -1);
@@ -180,7 +178,7 @@ namespace EVMEVO.View
 
         bool ToggleLike(string guid)
         {
-            return DBLogic.GetInstance().ToggleRecord(
+            return SQLite.UpdateOrInsert(
                 "SELECT * FROM T_CQuestion WHERE Name='" + SqlText(guid) + "' AND UserID = '" + SqlText(Global.LoginUserID) + "';",
                 "INSERT INTO T_CQuestion VALUES ('" + SqlText(guid) + "', 'Self', 'Self', '', '', '', '', '', '',0,0, '','" + SqlText(Global.LoginUserID) +
                     "','',1,-1,0,0,'2000-1-1 00:01:01','2000-1-1 00:01:01');",
@@ -191,7 +189,7 @@ namespace EVMEVO.View
         {
             if (m_bFromRBClick)
             {
-                if (!ToggleLike(Questions[m_nIndex - 1].Name))
+                if (!ToggleLike(Questions[m_nIndex - 1].GUID))
                 {
                     return;
                 }
@@ -231,7 +229,7 @@ namespace EVMEVO.View
 
         private void btnErrQuestion_Click(object sender, EventArgs e)
         {
-            new frmReback(Questions[m_nIndex - 1].Name).ShowDialog();
+            new frmReback(Questions[m_nIndex - 1].GUID).ShowDialog();
         }
 
         private void lblMax_Click(object sender, EventArgs e)

@@ -4,11 +4,10 @@ using System.Windows.Forms;
 using EVMEVO.UsrCtrl;
 namespace EVMEVO.View
 {
-    [ComVisible(true)]
     public partial class frmChoisesExercise : Form
     {
 
-        void SetLikeButton(RoundButtonForExercise b)
+        void SetLikeButton(RoundButtonForExam b)
         {
             this.splitContainer3.Panel2.Controls.Add(b);
         }

@@ -19,7 +19,7 @@ namespace EVMEVO.View
             m_frmParent = null;
             Questions = null;
             m_SelectedTags = null;
-            m_lstBtn = new List<RoundButtonForExercise>();
+            m_lstBtn = new List<RoundButtonForExam>();
             m_nButtonStartIndex = 1;
             m_lstFaultQuestion = new List<string>();
             nAnswerCount = 0;
@@ -35,7 +35,7 @@ namespace EVMEVO.View
             m_SelectedTags = SelectedTags;
             lblCaption.Text = Global.Subject.Name;
             new SizeableCtrlControl(SizeableCtrl, this);
-            new MovingControl(pnlTitle, this);
+            DragableControlHelper.MakeDragable(pnlTitle, this);
             Questions = new List<CQuestion>();
             GetDBQuestions(choiseMode, nCount);
             Icon = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
@@ -47,29 +47,29 @@ namespace EVMEVO.View
             if (choiseMode == ChoiseMode.All)
             {
                 // A count of -1 adds nothing to the query, so it means no count limit.
-                source = SQLiteHelper.GetAllChoisesSql() + "" + (nCount == -1 ? "" : "" + nCount);
+                source = Global.AllChoiseSQL() + "" + (nCount == -1 ? "" : "" + nCount);
             }
             else if (choiseMode == ChoiseMode.Like)
             {
-                source = SQLiteHelper.GetLikeChoisesSql() + "" + (nCount == -1 ? "" : "" + nCount);
+                source = Global.LikeChoiseSQL() + "" + (nCount == -1 ? "" : "" + nCount);
             }
             else if (choiseMode == ChoiseMode.Fault)
             {
-                source = SQLiteHelper.GetFaultChoisesSql() + "" + (nCount == -1 ? "" : "" + nCount);
+                source = Global.FaultChoiseSQL() + "" + (nCount == -1 ? "" : "" + nCount);
             }
             else if (m_SelectedTags.Length > 0)
             {
-                source = SQLiteHelper.GetTagChoisesSql(m_SelectedTags) + "" + (nCount == -1 ? "" : "" + nCount);
+                source = Global.TagsChoiseSQL(m_SelectedTags) + "" + (nCount == -1 ? "" : "" + nCount);
             }
             else
             {
                 source = "";
             }
 
-            DataTable item = SQLiteHelper.GetDataTable(source);
+            DataTable item = SQLite.Query(source);
             // On an empty result the window closes from inside the constructor, and Questions
             // stays an empty list.
-            if (SQLiteHelper.IsNullOrEmpty(item))
+            if (item.IsNull())
             {
                 new MsgBox("", "", MessageBoxButtons.OK, true).ShowCountDown(4);
                 Close();
@@ -87,7 +87,7 @@ namespace EVMEVO.View
             }
             for (int i = 1; i <= item.Rows.Count && i <= nCount; i++)
             {
-                Questions.Add(new CQuestion(i, QuestionType.Choise, 1));
+                Questions.Add(new CQuestion(i, QuestionType.Choises, 1));
             }
             int index = 0;
             foreach (DataRow row in item.Rows)
@@ -108,16 +108,16 @@ namespace EVMEVO.View
         {
             ques.ldqID = dr["ldqID"].ToString();
             ques.Questionlevel = dr["ldqID"].ToString();
-            ques.UID = dr["UID"].ToString();
-            ques.Like = dr["Like"].ToString() == "True";
-            DataTable item = SQLiteHelper.GetDataTable("" + ques.ldqID + "");
-            if (SQLiteHelper.IsNullOrEmpty(item))
+            ques.GUID = dr["UID"].ToString();
+            ques.IsLike = dr["Like"].ToString() == "True";
+            DataTable item = SQLite.Query("" + ques.ldqID + "");
+            if (item.IsNull())
             {
                 return;
             }
             // The option array is sized to the row count, so a question with no option rows
             // returns early and keeps its earlier Questionitems value.
-            ques.Questionitems = new QuestionItem[item.Rows.Count];
+            ques.Items = new QuestionItem[item.Rows.Count];
             int index = 0;
             foreach (DataRow foundRow in item.Rows)
             {
@@ -129,7 +129,7 @@ namespace EVMEVO.View
                     ques.Answer = "ABCD".Substring(index % 4, 1);
                 }
                 QuestionItem item2 = new QuestionItem("", foundRow["lqiContent"].ToString(), foundRow["Answer"].ToString() == "True");
-                ques.Questionitems[index++] = item2;
+                ques.Items[index++] = item2;
             }
         }
 
@@ -137,20 +137,20 @@ namespace EVMEVO.View
         {
             // The previous page's buttons are removed before the list is cleared, so that only one
             // page of buttons sits on the panel.
-            m_lstBtn.ForEach(new Action<RoundButtonForExercise>(RemoveButton));
+            m_lstBtn.ForEach(new Action<RoundButtonForExam>(RemoveButton));
             m_lstBtn.Clear();
             for (int index = nStart; index < nStart + 50 && index <= nMax; index++)
             {
                 // Button positions repeat on every page of 50: 25 per row, 30 pixels apart, and
                 // two rows 34 pixels apart. For example, question 77 is at offset 26 on its page,
                 // so it sits at x = 38 + 1 × 30 = 68 and y = 16 + 1 × 34 = 50.
-                RoundButtonForExercise btn = new RoundButtonForExercise(38 + (index - 1) % 50 % 25 * 30, 16 + (index - 1) % 50 / 25 * 34, index.ToString(), splitContainer3.Panel1.BackColor);
+                RoundButtonForExam btn = new RoundButtonForExam(38 + (index - 1) % 50 % 25 * 30, 16 + (index - 1) % 50 / 25 * 34, index.ToString(), splitContainer3.Panel1.BackColor);
                 btn.Click += new EventHandler(Btn_Click);
-                btn.IsExercise = true;
-                btn.Answered = Questions[index - 1].Answered;
+                btn.CanSelect = true;
+                btn.IsAnswered = Questions[index - 1].IsAnswered;
                 // A button is shown as checked only when its question was answered and the choice
                 // equals the stored answer letter.
-                btn.Checked = Questions[index - 1].Answered && Questions[index - 1].Choise == Questions[index - 1].Answer;
+                btn.IsCorrect = Questions[index - 1].IsAnswered && Questions[index - 1].UserAnswer == Questions[index - 1].Answer;
                 splitContainer3.Panel1.Controls.Add(btn);
                 m_lstBtn.Add(btn);
             }
@@ -164,7 +164,7 @@ namespace EVMEVO.View
             lblError.Text = "0";
             lblSpeed.Text = "---";
             lblRatio.Text = "正确率 --";
-            UserStatisticsHelper.Add(UserStatisticsType.FormExamChoisesLoad, Global.LoginUserID, "", "");
+            UserStatistics.Record(UserStatisticsType.ModuleExerciseStart, Global.LoginUserID, "", "");
         }
 
         private void PageUpDown()
@@ -172,7 +172,7 @@ namespace EVMEVO.View
             btnPageUp.Enabled = m_nButtonStartIndex != 1;
             // Page-down stays enabled only while more questions exist past the current block of
             // 50. With 100 questions and a start of 51, it is disabled.
-            btnPageDown.Enabled = m_nButtonStartIndex + 50 < Questions.Count;
+            btnPageDown.Enabled = m_nButtonStartIndex + 50 <= Questions.Count;
             GenerateButtons(m_nButtonStartIndex, Questions.Count);
             // This indexes the first button, so it needs at least one question. An empty Questions
             // list makes it throw.
@@ -184,7 +184,7 @@ namespace EVMEVO.View
         private ExamMode m_examMode;
         private List<CQuestion> Questions;
         private string m_SelectedTags;
-        private List<RoundButtonForExercise> m_lstBtn;
+        private List<RoundButtonForExam> m_lstBtn;
         private int m_nButtonStartIndex;
         private List<string> m_lstFaultQuestion;
         private int nAnswerCount;

@@ -62,6 +62,21 @@ namespace EVMEVO.View
         private System.Windows.Forms.CheckBox cbLoginAutoLogin;
 
         /// <summary>
+        /// isLogin 为 true 打开登录页，否则打开注册页；tips 不为空时显示在错误提示中
+        /// </summary>
+        public frmLoginReg(bool isLogin, string tips)
+        {
+            InitializeComponent();
+            DragableControlHelper.MakeDragable(btnBorder, this);
+            tabControl1.SelectedIndex = isLogin ? 0 : 1;
+            if (!string.IsNullOrEmpty(tips))
+            {
+                lblErrTips.Text = tips;
+                lblErrTips.Show(4);
+            }
+        }
+
+        /// <summary>
         /// Keeps the QR panel centred over the login tab and hidden, and on top so it covers the
         /// inputs when label4 is hovered.
         /// </summary>

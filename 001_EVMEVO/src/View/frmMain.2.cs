@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 
-using EVMEVO.Model;
 using EVMEVO.BaseClass;
 using EVMEVO.UsrCtrl;
 using EVMEVO.Subject;
@@ -29,7 +28,7 @@ namespace EVMEVO.View
                 if (DialogResult.Cancel == new MsgBox("是否从错题库中删除该试卷？", "提示", MessageBoxButtons.OKCancel, true).ShowDialog())
                     return;
 
-                string strPaperID = oPaper.ID;
+                string strPaperID = oPaper.GUID;
 
                 // Deletion is limited to the logged-in user's row. A non-zero affected count means
                 // a row was removed, and the list is then rebuilt by calling btnFaultPapers_Click
@@ -43,7 +42,7 @@ namespace EVMEVO.View
             {
                 // Redo is ignored for a locked paper and while an exam is running. The view
                 // switches only if the exam actually started.
-                if (!oPaper.IsLocked && !Global.Subject.IsExaming)
+                if (!oPaper.NeedUnlock && !Global.Subject.IsExaming)
                 {
                     if (StartFaultExam())
                         s_btnHover(btnFaultPapers);
@@ -61,8 +60,8 @@ namespace EVMEVO.View
                 return;
             try
             {
-                // The recite option selects Memory mode, otherwise Default.
-                new frmChoisesExercise(this, frmOptionChoise.SelectedMode, frmOptionChoise.SelectedTags, frmOptionChoise.SelectedCount, frmOptionChoise.ReciteMode ? ExamMode.Memory : ExamMode.Default).ShowDialog();
+                // The recite option selects Recite mode, otherwise Exercise.
+                new frmChoisesExercise(this, frmOptionChoise.SelectedMode, frmOptionChoise.SelectedTags, frmOptionChoise.SelectedCount, frmOptionChoise.ReciteMode ? ExamMode.Recite : ExamMode.Exercise).ShowDialog();
             }
             catch (Exception) { }
         }
@@ -86,7 +85,7 @@ namespace EVMEVO.View
             Global.AvatarPath = frm.Avatar;
             // The ID is looked up by name, so LoginUserName must be set first.
             Global.LoginUserID = ExecuteScalar(string.Format("select ID from users where Name = '{0}'", SqlEscape(Global.LoginUserName)));
-            Stream stream = System.IO.File.OpenRead(Global.AvatarPath);
+            Stream stream = HttpHelper.GetStream(Global.AvatarPath);
             try
             {
                 Image image = Image.FromStream(stream);
@@ -161,7 +160,7 @@ namespace EVMEVO.View
                 return;
             }
             // The quit is recorded before ExitProgram, which ends the program.
-            Global.UpdateUserStatistics(UserStatisticsType.Quit, Global.LoginUserID, "", "");
+            UserStatistics.Record(UserStatisticsType.ShutDown, Global.LoginUserID, "", "");
             Global.ExitProgram();
         }
 
@@ -183,7 +182,7 @@ namespace EVMEVO.View
             if ((m_nLastdgvFaultPapersRowIndex != e.RowIndex) && (m_nLastdgvFaultPapersRowIndex != -1))
             {
                 CPaper oLastPaper = dgvFaultPapers.Rows[m_nLastdgvFaultPapersRowIndex].Tag as CPaper;
-                (dgvFaultPapers[4, m_nLastdgvFaultPapersRowIndex] as DataGridViewImageCell).Value = (oLastPaper.IsLocked || Global.Subject.IsExaming) ? s_correct22 : s_correct2;
+                (dgvFaultPapers[4, m_nLastdgvFaultPapersRowIndex] as DataGridViewImageCell).Value = (oLastPaper.NeedUnlock || Global.Subject.IsExaming) ? s_correct22 : s_correct2;
                 (dgvFaultPapers[5, m_nLastdgvFaultPapersRowIndex] as DataGridViewImageCell).Value = s_del2;
                 m_nLastdgvFaultPapersRowIndex = -1;
             }
@@ -200,7 +199,7 @@ namespace EVMEVO.View
             CPaper oPaper = dgvFaultPapers.Rows[e.RowIndex].Tag as CPaper;
             if ((m_nLastdgvFaultPapersRowIndex != e.RowIndex) && (e.ColumnIndex == 4))
             {
-                (dgvFaultPapers[e.ColumnIndex, e.RowIndex] as DataGridViewImageCell).Value = (oPaper.IsLocked || Global.Subject.IsExaming) ? s_correct22 : s_correct;
+                (dgvFaultPapers[e.ColumnIndex, e.RowIndex] as DataGridViewImageCell).Value = (oPaper.NeedUnlock || Global.Subject.IsExaming) ? s_correct22 : s_correct;
             }
             // Remembering the row lets the next move restore its icons.
             m_nLastdgvFaultPapersRowIndex = e.RowIndex;
@@ -225,7 +224,7 @@ namespace EVMEVO.View
             if ((e.RowIndex != m_nLastdgvPapersRowIndex) && (m_nLastdgvPapersRowIndex != -1))
             {
                 CPaper oLastPaper = dgvPapers.Rows[m_nLastdgvPapersRowIndex].Tag as CPaper;
-                (dgvPapers[5, m_nLastdgvPapersRowIndex] as DataGridViewImageCell).Value = (oLastPaper.IsLocked || Global.Subject.IsExaming) ? s_correct22 : s_correct2;
+                (dgvPapers[5, m_nLastdgvPapersRowIndex] as DataGridViewImageCell).Value = (oLastPaper.NeedUnlock || Global.Subject.IsExaming) ? s_correct22 : s_correct2;
                 m_nLastdgvPapersRowIndex = -1;
             }
             if ((e.ColumnIndex != 5) || (e.RowIndex == -1))
@@ -233,7 +232,7 @@ namespace EVMEVO.View
 
             dgvPapers.Cursor = Cursors.Hand;
             CPaper oPaper = dgvPapers.Rows[e.RowIndex].Tag as CPaper;
-            (dgvPapers[e.ColumnIndex, e.RowIndex] as DataGridViewImageCell).Value = (oPaper.IsLocked || Global.Subject.IsExaming) ? s_correct22 : s_correct;
+            (dgvPapers[e.ColumnIndex, e.RowIndex] as DataGridViewImageCell).Value = (oPaper.NeedUnlock || Global.Subject.IsExaming) ? s_correct22 : s_correct;
             m_nLastdgvPapersRowIndex = e.RowIndex;
         }
 

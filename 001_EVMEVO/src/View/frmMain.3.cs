@@ -21,7 +21,7 @@ namespace EVMEVO.View
             {
                 return;
             }
-            CPaper paper = dgvPapers.Rows[e.RowIndex].DataBoundItem as CPaper;
+            CPaper paper = dgvPapers.Rows[e.RowIndex].Tag as CPaper;
             if (ShowPaper(paper) || Global.Subject == null)
             {
                 return;
@@ -42,7 +42,7 @@ namespace EVMEVO.View
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void cbChartStyle_CheckedChanged(object sender, EventArgs e)
         {
-            picChart.IsRose = cbChartStyle.Checked;
+            picChart.DrawMode = cbChartStyle.Checked;
             cbChartStyle.ForeColor = (cbChartStyle.Checked ? Color.DodgerBlue : Color.White);
             cbChartStyle_MouseHover(null, null);
         }
@@ -105,7 +105,7 @@ namespace EVMEVO.View
                 return;
             }
             JsonObject jsonObject = new JsonObject((object)text);
-            string newValue = (string)((JsonObject)jsonObject.GetParam("AvatarPath")).GetValue("");
+            string newValue = (string)((JsonObject)jsonObject.GetJson("AvatarPath")).GetValue("");
             bool saved = ServerHelper.usersetting((string)Global.LoginUserName, newValue, "" + Global.AccessToken, ref errMsg);
             if (!saved)
             {
@@ -116,7 +116,7 @@ namespace EVMEVO.View
                 return;
             }
             Global.AvatarPath = newValue;
-            DataHelper.ExecuteNonQuery(string.Concat(new string[] { "", newValue, "", (string)Global.LoginUserID, "" }));
+            ExecuteNonQuery(string.Concat(new string[] { "", newValue, "", (string)Global.LoginUserID, "" }));
             try
             {
                 Stream avatarStream = HttpHelper.GetStream(Global.AvatarPath);
@@ -155,7 +155,7 @@ namespace EVMEVO.View
             {
                 return;
             }
-            if (!DataHelper.ClearUserStatistics(Global.LoginUserID))
+            if (!UserStatistics.ClearStatistics(Global.LoginUserID))
             {
                 return;
             }
@@ -169,7 +169,7 @@ namespace EVMEVO.View
             System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
             foreach (WarnRules rule in lstRules)
             {
-                if (!rule.IsPassed)
+                if (!rule.test())
                 {
                     list.Add(rule.WarnText);
                 }

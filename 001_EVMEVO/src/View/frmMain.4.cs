@@ -15,26 +15,26 @@ namespace EVMEVO.View
     public partial class frmMain : Form
     {
         /// <summary>
-        /// Opens one modal box per rule whose Name equals the scrolling label's text, so duplicate
+        /// Opens one modal box per rule whose WarnText equals the scrolling label's text, so duplicate
         /// names give several boxes in turn and no match shows nothing.
         /// </summary>
         private void ShowWarnRule()
         {
-            string text = scrollLabel1.Text;
+            string text = scrollLabel1.CurText;
             using (List<WarnRules>.Enumerator enumerator = lstRules.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
                     WarnRules current = enumerator.Current;
-                    // Exact, case-sensitive comparison; a rule only shows when its name equals the
+                    // Exact, case-sensitive comparison; a rule only shows when its WarnText equals the
                     // label text.
-                    if (text != current.Name)
+                    if (text != current.WarnText)
                     {
                         continue;
                     }
                     // ShowDialog blocks, so each box must close before the next matching rule
                     // appears.
-                    new MsgBox(current.Content, current.Title, MessageBoxButtons.OK, true).ShowDialog();
+                    new MsgBox(current.SolutionText, current.TitleText, MessageBoxButtons.OK, true).ShowDialog();
                 }
             }
         }

@@ -22,6 +22,7 @@ namespace EVMEVO.View {
             if (DialogResult.OK != loginReg.ShowDialog())
                 return false;
             Global.AvatarPath = loginReg.Avatar;
+            Global.LoginUserName = loginReg.LoginUserName;
             // The second check inverts the first: when the user is still not logged in the method
             // returns true without updating the avatar or name panels.
             if (!Global.IsLogin(out error))
@@ -56,8 +57,8 @@ namespace EVMEVO.View {
             // Mock papers are searched first; First throws InvalidOperationException when none
             // matches, and the regular papers are tried next, whose First throws again if the name
             // is in neither list.
-            try { Global.Exam.Paper = Global.Subject.MockPapers.First(p => p.Name == frm.PaperName); }
-            catch (InvalidOperationException) { Global.Exam.Paper = Global.Subject.Papers.First(p => p.Name == frm.PaperName); }
+            try { Global.Exam.Paper = Global.Subject.NewPapers.First(p => p.Name == frm.SelectedValue); }
+            catch (InvalidOperationException) { Global.Exam.Paper = Global.Subject.Papers.First(p => p.Name == frm.SelectedValue); }
             Global.Exam.Paper.Load();
             new frmExamConfirm(this, false).ShowDialog();
         }
@@ -83,24 +84,24 @@ namespace EVMEVO.View {
                 row.Tag = cPaper;
                 row.Height = 38;
                 // Cell order must match the grid's column order: number, name, price, progress,
-                // score, lock state.
+                // score, redo icon (locked or examining, or open).
                 row.CreateCells(dgvPapers, i++.ToString(), cPaper.Name, cPaper.Price,
-                    isLogin ? cPaper.Progress : 0f,
-                    isLogin ? cPaper.Score : 0,
-                    cPaper.NeedUnlock || Global.Subject.IsDrivingTest ? "-" : "未解锁");
+                    isLogin ? cPaper.PrectiseCount : 0f,
+                    isLogin ? cPaper.HighestScore : 0,
+                    cPaper.NeedUnlock || Global.Subject.IsExaming ? s_correct22 : s_correct2);
                 dgvPapers.Rows.Add(row);
                 ++j;
             }
             var k = 0;
-            while (k < Global.Subject.MockPaperCount) {
+            while (k < Global.Subject.NewPaperCount) {
                 var row = new DataGridViewRow();
-                var cPaper = Global.Subject.MockPapers[k];
+                var cPaper = Global.Subject.NewPapers[k];
                 row.Tag = cPaper;
                 row.Height = 38;
                 row.CreateCells(dgvPapers, i++.ToString(), cPaper.Name, cPaper.Price,
-                    isLogin ? cPaper.Progress : 0f,
-                    isLogin ? cPaper.Score : 0,
-                    cPaper.NeedUnlock || Global.Subject.IsDrivingTest ? "-" : "未解锁");
+                    isLogin ? cPaper.PrectiseCount : 0f,
+                    isLogin ? cPaper.HighestScore : 0,
+                    cPaper.NeedUnlock || Global.Subject.IsExaming ? s_correct22 : s_correct2);
                 dgvPapers.Rows.Add(row);
                 ++k;
             }
@@ -117,14 +118,14 @@ namespace EVMEVO.View {
             dgvFaultPapers.Rows.Clear();
             var n = 1;
             // Single quotes in the user ID are doubled before going into the query text.
-            var dt = DbHelper.GetDataTable(string.Concat("", (int)Global.Subject.Type, "", (Global.LoginUserID ?? "").Replace("'", "''"), ""));
-            if (!dt.IsEmpty() && Global.Subject.MockPapers.Length != 0) {
+            var dt = SQLiteUser.Query(string.Concat("", (int)Global.Subject.Type, "", (Global.LoginUserID ?? "").Replace("'", "''"), ""));
+            if (!dt.IsNull() && Global.Subject.NewPapers.Length != 0) {
                 for (var i = 0; i < dt.Rows.Count; i++) {
                     var row = new DataGridViewRow();
                     CPaper cPaper = null;
                     // Each record is matched by name to a mock paper first, then a regular paper;
                     // records that match neither are skipped, so the row numbers stay consecutive.
-                    try { cPaper = Global.Subject.MockPapers.First(p => p.Name == dt.Rows[i][""].ToString()); }
+                    try { cPaper = Global.Subject.NewPapers.First(p => p.Name == dt.Rows[i][""].ToString()); }
                     catch { }
                     if (cPaper == null && Global.Subject.Papers.Length != 0) {
                         try { cPaper = Global.Subject.Papers.First(p => p.Name == dt.Rows[i][""].ToString()); }
@@ -139,7 +140,7 @@ namespace EVMEVO.View {
                         dataRow[""].ToString(),
                         dataRow[""].ToString(),
                         dataRow[""].ToString(),
-                        dataRow[""].ToString() == "" || Global.Subject.IsDrivingTest ? "-" : "未解锁",
+                        cPaper.NeedUnlock || Global.Subject.IsExaming ? s_correct22 : s_correct2,
                         Resources.ReviewText);
                     dgvFaultPapers.Rows.Add(row);
                 }
@@ -175,7 +176,7 @@ namespace EVMEVO.View {
                 else {
                     // A failed sync abandons the exam; on success the fault list is rebuilt from
                     // the database.
-                    if (!Global.SyncUserData())
+                    if (!UserStatistics.Upload())
                         return;
                     // Rebuilding the rows does not change Global.Exam.Paper, which was read from
                     // the clicked row's tag before the rebuild.
@@ -189,10 +190,10 @@ namespace EVMEVO.View {
             // The main form is hidden and passed to the exam form.
             Hide();
             Global.Exam.Paper.Load();
-            var unlocked = Global.Activation.IsUnlocked;
+            var unlocked = Global.Subject.IsUnlocked;
             // An unlocked activation opens the paper in practice mode; otherwise it opens in
             // normal mode.
-            new frmExamMain(this, unlocked ? ExamMode.Practice : ExamMode.Normal).ShowDialog();
+            new frmExamMain(this, unlocked ? ExamMode.Exercise : ExamMode.Exam).ShowDialog();
         }
         #endregion
     }

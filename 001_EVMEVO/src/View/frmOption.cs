@@ -34,7 +34,7 @@ namespace EVMEVO.View
             //添加试卷列表
             List<KeyValue> list = new List<KeyValue>();
             DataTable dtPaper = SQLite.Query("select _key,Name,Count from Paper where Subject=" + (int)Global.Subject.Type + " order by _key;");
-            if (!Utility.IsNull(dtPaper))
+            if (!dtPaper.IsNull())
             {
                 foreach (DataRow drPaper in dtPaper.Rows)
                 {

@@ -67,7 +67,27 @@ namespace EVMEVO.BaseClass
         /// <summary>
         /// 设计类
         /// </summary>
-        Design
+        Design,
+
+        cloze,
+
+        positionTest,
+
+        listM,
+
+        programming,
+
+        coding,
+
+        programmingFill,
+
+        compose,
+
+        programmingModify,
+
+        blank,
+
+        programmingReading
     }
 
     /// <summary>

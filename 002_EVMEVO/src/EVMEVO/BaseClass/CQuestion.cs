@@ -255,6 +255,57 @@ namespace EVMEVO.BaseClass
             set;
         }
 
+        /// <summary>
+        /// 练习题库中的题目编号
+        /// </summary>
+        public string ldqID { get; set; }
+
+        /// <summary>
+        /// 题目难度
+        /// </summary>
+        public string Questionlevel { get; set; }
+
+        /// <summary>
+        /// 显示答案（背题模式）
+        /// </summary>
+        public bool ShowAnswer { get; set; }
+
+        /// <summary>
+        /// 未标记
+        /// </summary>
+        public bool NotMarked { get; set; }
+
+        /// <summary>
+        /// 题目页面中任务元素的 class 名称
+        /// </summary>
+        public string TaskClassName { get; set; }
+
+        /// <summary>
+        /// 练习结果：1 答对，0 答错，小于 0 未答；设为小于 0 的值即清除用户答案
+        /// </summary>
+        public int SelfAnswer
+        {
+            get
+            {
+                return !IsAnswered ? -1 : (UserAnswer == Answer ? 1 : 0);
+            }
+            set
+            {
+                if (value < 0)
+                {
+                    UserAnswer = null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 题目未被标记时禁用标记
+        /// </summary>
+        public bool IsMarkDisabled()
+        {
+            return !IsMarked;
+        }
+
         public string O1id
         {
             get;

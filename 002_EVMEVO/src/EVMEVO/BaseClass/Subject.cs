@@ -133,6 +133,14 @@ namespace EVMEVO.BaseClass
         /// <summary>
         /// 考试时长
         /// </summary>
+        /// <summary>
+        /// 正在考试
+        /// </summary>
+        public bool IsExaming { get; set; }
+        /// <summary>
+        /// 仅模拟考试模式
+        /// </summary>
+        public bool IsDrivingTest { get; set; }
         public int Duration = 0;
         /// <summary>
         /// 单选题数量

@@ -1,0 +1,36 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace EVMEVO.View
+{
+    /// <summary>
+    /// 修改昵称
+    /// </summary>
+    public class frmUsername : Form
+    {
+        private TextBox tbUsername;
+
+        public frmUsername(string username)
+        {
+            Text = "修改昵称";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            MaximizeBox = MinimizeBox = false;
+            ClientSize = new Size(300, 110);
+            tbUsername = new TextBox { Text = username, Location = new Point(20, 20), Width = 260 };
+            Button btnOK = new Button { Text = "确定", DialogResult = DialogResult.OK, Location = new Point(110, 64) };
+            Button btnCancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel, Location = new Point(200, 64) };
+            Controls.AddRange(new Control[] { tbUsername, btnOK, btnCancel });
+            AcceptButton = btnOK;
+            CancelButton = btnCancel;
+        }
+
+        /// <summary>
+        /// 新昵称
+        /// </summary>
+        public string Username
+        {
+            get { return tbUsername.Text.Trim(); }
+        }
+    }
+}
