@@ -21,7 +21,11 @@ namespace EVMEVO.View
             StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(640, 480);
             tbAnswers = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill, Text = AnswersText() };
+            Button btnBack = new Button { Text = "返回", Dock = DockStyle.Bottom, Height = 32 };
+            btnBack.Click += delegate { Close(); };
             Controls.Add(tbAnswers);
+            Controls.Add(btnBack);
+            CancelButton = btnBack;
             FormClosed += delegate { m_frmMain.Show(); };
         }
 
