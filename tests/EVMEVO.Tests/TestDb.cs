@@ -28,20 +28,29 @@ namespace EVMEVO.Tests
             SQLite.ExecuteSql(sql);
         }
 
-        /// <summary>Runs a call that shows modal boxes, answering each box that opens with <paramref name="answer"/>; gives the boxes' texts.</summary>
-        public static System.Collections.Generic.List<string> AnswerModals(Action call, System.Windows.Forms.DialogResult answer = System.Windows.Forms.DialogResult.OK)
+        /// <summary>Runs a call that shows modal forms. Each new one is given to <paramref name="handle"/>; where that returns false it is
+        /// answered with <paramref name="answer"/>. Gives the forms' texts, in the order they opened.</summary>
+        public static System.Collections.Generic.List<string> AnswerModals(Action call, Func<System.Windows.Forms.Form, bool> handle = null, System.Windows.Forms.DialogResult answer = System.Windows.Forms.DialogResult.OK)
         {
             var seen = new System.Collections.Generic.List<string>();
+            var handled = new System.Collections.Generic.HashSet<System.Windows.Forms.Form>();
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
+                System.Windows.Forms.Form modal = null;
                 foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
-                    if (f.Modal && f.Visible)
-                    {
-                        seen.Add(f.Text + "|" + string.Join("|", AllTexts(f)));
-                        f.DialogResult = answer;
-                        break;
-                    }
+                    if (f.Modal && f.Visible && !handled.Contains(f))
+                        modal = f;
+                if (modal == null)
+                    return;
+                handled.Add(modal);
+                seen.Add(modal.Text + "|" + string.Join("|", AllTexts(modal)));
+                // Handled after the tick, so that boxes the handler opens are answered too.
+                modal.BeginInvoke((Action)(() =>
+                {
+                    if (handle == null || !handle(modal))
+                        modal.DialogResult = answer;
+                }));
             };
             timer.Start();
             try { call(); }
