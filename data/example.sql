@@ -9,6 +9,6 @@ INSERT INTO Question VALUES('P1', 3, 3, 1, '下列属于输出设备的是', '�
 INSERT INTO Question VALUES('P1', 21, 21, 7, '按要求编辑 Word 文档', '', 'Q21', 0, 0, 'Word.docx', '', 0);
 INSERT INTO Question VALUES('P1', 22, 22, 8, '按要求编辑 Excel 工作簿', '', 'Q22', 0, 0, 'Excel.xlsx', '', 0);
 INSERT INTO Question VALUES('P1', 23, 23, 9, '按要求编辑 PowerPoint 演示文稿', '', 'Q23', 0, 0, 'PowerPoint.pptx', '', 0);
-INSERT INTO Question2Item VALUES('P1', '位', 1, 1), ('P1', '字节', 1, 0), ('P1', '字', 1, 0), ('P1', '双字', 1, 0);
-INSERT INTO Question2Item VALUES('P1', '4', 2, 0), ('P1', '8', 2, 1), ('P1', '16', 2, 0), ('P1', '32', 2, 0);
-INSERT INTO Question2Item VALUES('P1', '键盘', 3, 0), ('P1', '鼠标', 3, 0), ('P1', '打印机', 3, 1), ('P1', '扫描仪', 3, 0);
+INSERT INTO Question2Item VALUES('P1', '位', 1, 1), ('P1', '双字', 1, 0), ('P1', '字', 1, 0), ('P1', '字节', 1, 0);
+INSERT INTO Question2Item VALUES('P1', '1', 2, 0), ('P1', '2', 2, 0), ('P1', '4', 2, 0), ('P1', '8', 2, 1);
+INSERT INTO Question2Item VALUES('P1', '打印机', 3, 1), ('P1', '扫描仪', 3, 0), ('P1', '键盘', 3, 0), ('P1', '鼠标', 3, 0);
