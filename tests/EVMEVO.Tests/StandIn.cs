@@ -67,6 +67,11 @@ namespace EVMEVO.Tests
             return (T)o.GetType().GetField(name, All).GetValue(o);
         }
 
+        public static void Set(object o, string name, object value)
+        {
+            o.GetType().GetField(name, All).SetValue(o, value);
+        }
+
         public static object Call(object o, string name, params object[] args)
         {
             Type t = o as Type ?? o.GetType();
