@@ -81,7 +81,7 @@ namespace EVMEVO.BaseClass
             // One timestamp is shared by the stored text and the start fields, so durations and
             // row times agree.
             DateTime dtnow = DateTime.Now;
-            string sdt = dtnow.ToString("yyyy-MM-dd hh:mm:ss");
+            string sdt = dtnow.ToString("yyyy-MM-dd HH:mm:ss");
             TimeSpan ts;
             switch (type)
             {
