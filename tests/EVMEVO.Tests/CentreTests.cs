@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using EVMEVO.BaseClass;
-using EVMEVO.Subject;
 using EVMEVO.UsrCtrl;
 using EVMEVO.View;
 using Xunit;
@@ -23,8 +22,7 @@ namespace EVMEVO.Tests
                 SQLite.connectionString = "data source=" + db;
             else
                 TestDb.Create();
-            Global.Subject = new R2Office();
-            Global.Subject.ReInit();
+            TestDb.LoadSubject();
             Global.AccessToken = "token";
             Global.LoginUserID = "u1";
             main = new frmMain();
@@ -89,7 +87,7 @@ namespace EVMEVO.Tests
         [Fact]
         public void SettingsAreSavedAndReadBack()
         {
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(Global).Assembly.GetType("EVMEVO.Settings").GetProperty("Default").GetValue(null);
+            var settings = TestDb.Settings;
             bool recite = (bool)settings["ReciteMode"];
             TestDb.AnswerModals(() => Priv.Click(main, "mnuSetting_Click"), f =>
             {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using EVMEVO.BaseClass;
-using EVMEVO.Subject;
 using EVMEVO.View;
 using Xunit;
 
@@ -17,8 +16,7 @@ namespace EVMEVO.Tests
         {
             TestDb.Create();
             TestDb.Exec("INSERT INTO paper VALUES('2023-09-01', '2023年9月真题', 6, 5, 5, '2023-09-01', 'P2', 0, '', 0, 'N', '', 'N')");
-            Global.Subject = new R2Office();
-            Global.Subject.ReInit();
+            TestDb.LoadSubject();
             Global.AccessToken = "token";
             main = new frmMain();
             main.Show();

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using EVMEVO.Subject;
 using EVMEVO.View;
 using Xunit;
 
@@ -15,8 +14,7 @@ namespace EVMEVO.Tests
         public LoginTests()
         {
             TestDb.Create();
-            Global.Subject = new R2Office();
-            Global.Subject.ReInit();
+            TestDb.LoadSubject();
             Global.AccessToken = Global.LoginUserName = "";
             main = new frmMain();
             main.Show();

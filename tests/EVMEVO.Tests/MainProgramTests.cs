@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using EVMEVO.Subject;
 using EVMEVO.View;
 using Xunit;
 
@@ -11,8 +10,7 @@ namespace EVMEVO.Tests
         public MainProgramTests()
         {
             TestDb.Create();
-            Global.Subject = new R2Office();
-            Global.Subject.ReInit();
+            TestDb.LoadSubject();
         }
 
         [Fact]

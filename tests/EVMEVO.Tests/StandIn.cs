@@ -17,8 +17,7 @@ namespace EVMEVO.Tests
 
         public StandIn(string modulesJson = "[]")
         {
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(Global).Assembly.GetType("EVMEVO.Settings").GetProperty("Default").GetValue(null);
-            settings["ServerUrl"] = "http://127.0.0.1:" + Port;
+            TestDb.Settings["ServerUrl"] = "http://127.0.0.1:" + Port;
             string folder = Path.Combine(Path.GetTempPath(), "evmevo-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string update = Path.Combine(folder, "update.json");

@@ -23,6 +23,19 @@ namespace EVMEVO.Tests
             return db;
         }
 
+        /// <summary>The program's subject, created and loaded from the current database as at start.</summary>
+        public static void LoadSubject()
+        {
+            Global.Subject = new EVMEVO.Subject.R2Office();
+            Global.Subject.ReInit();
+        }
+
+        /// <summary>The program's settings (EVMEVO.Settings.Default).</summary>
+        public static System.Configuration.ApplicationSettingsBase Settings
+        {
+            get { return (System.Configuration.ApplicationSettingsBase)typeof(Global).Assembly.GetType("EVMEVO.Settings").GetProperty("Default").GetValue(null); }
+        }
+
         public static void Exec(string sql)
         {
             SQLite.ExecuteSql(sql);
