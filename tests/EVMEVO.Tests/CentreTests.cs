@@ -14,6 +14,8 @@ namespace EVMEVO.Tests
     {
         /// <summary>Set when a test runs in a child process to close the program for real (Global.ExitProgram ends the process).</summary>
         const string CloseDb = "EVMEVO_CLOSE_DB";
+        /// <summary>Set when the two starts of the settings test run in a child process.</summary>
+        const string Starts = "EVMEVO_STARTS";
         readonly frmMain main;
 
         public CentreTests()
@@ -87,18 +89,58 @@ namespace EVMEVO.Tests
         [Fact]
         public void SettingsAreSavedAndReadBack()
         {
-            var settings = TestDb.Settings;
-            bool recite = (bool)settings["ReciteMode"];
-            TestDb.AnswerModals(() => Priv.Click(main, "mnuSetting_Click"), f =>
+            // Two starts of the program with its own config file: the first turns 选项按顺序 over, the second reads it back and turns it again.
+            // They run in a test process of their own, where no other start holds the program's named mutex.
+            if (System.Environment.GetEnvironmentVariable(Starts) == null)
             {
-                f.Controls.OfType<CheckBox>().First(c => c.Text == "背题模式").Checked = !recite;
-                f.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
-                return true;
-            });
-            settings.Reload();
-            Assert.Equal(!recite, settings["ReciteMode"]);
-            settings["ReciteMode"] = recite;
-            settings.Save();
+                Assert.Contains("Total: 1, Errors: 0, Failed: 0", RunChild(nameof(SettingsAreSavedAndReadBack), Starts, "1"));
+                return;
+            }
+            bool inOrder = StartAndToggleItemOrder();
+            Assert.Equal(!inOrder, StartAndToggleItemOrder());
+        }
+
+        /// <summary>Runs EVMEVO.Setup.exe in a domain of its own; once the main window is up, 设置 is opened, 选项按顺序 read and turned over, and the window closed.</summary>
+        static bool StartAndToggleItemOrder()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            AppDomain domain = AppDomain.CreateDomain("EVMEVO.Setup.exe", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = Path.Combine(bin, "EVMEVO.Setup.exe.config") });
+            try
+            {
+                var run = new System.Threading.Thread(() =>
+                {
+                    domain.DoCallBack(ToggleItemOrderOnceStarted);
+                    domain.ExecuteAssembly(Path.Combine(bin, "EVMEVO.Setup.exe"));
+                });
+                run.SetApartmentState(System.Threading.ApartmentState.STA);
+                run.Start();
+                run.Join();
+                return (bool)domain.GetData("read");
+            }
+            finally { AppDomain.Unload(domain); }
+        }
+
+        static void ToggleItemOrderOnceStarted()
+        {
+            TestDb.Create();
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                frmMain started = Application.OpenForms.OfType<frmMain>().FirstOrDefault();
+                if (started == null)
+                    return;
+                timer.Dispose();
+                TestDb.AnswerModals(() => Priv.Click(started, "mnuSetting_Click"), f =>
+                {
+                    CheckBox box = f.Controls.OfType<CheckBox>().First(c => c.Text == "选项按顺序");
+                    AppDomain.CurrentDomain.SetData("read", box.Checked);
+                    box.Checked = !box.Checked;
+                    f.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
+                    return true;
+                });
+                started.Dispose();
+            };
+            timer.Start();
         }
 
         [Fact]
@@ -145,17 +187,23 @@ namespace EVMEVO.Tests
         public void CloseRecordsTheQuitAndEnds()
         {
             string db = SQLite.connectionString.Substring("data source=".Length);
-            var psi = new ProcessStartInfo("mono", "xunit.console.exe EVMEVO.Tests.dll -method EVMEVO.Tests.CentreTests.CloseAsksFirst")
+            Assert.DoesNotContain("Total:", RunChild(nameof(CloseAsksFirst), CloseDb, db));
+            Assert.Equal("0", SQLite.QueryOne("select val from userstate where status = 2 and userguid = 'u1'"));
+        }
+
+        /// <summary>Runs one of these tests in a child test process with <paramref name="variable"/> set, and gives its output.</summary>
+        static string RunChild(string test, string variable, string value)
+        {
+            var psi = new ProcessStartInfo("mono", "xunit.console.exe EVMEVO.Tests.dll -method EVMEVO.Tests.CentreTests." + test)
             { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, RedirectStandardOutput = true };
-            psi.EnvironmentVariables[CloseDb] = db;
+            psi.EnvironmentVariables[variable] = value;
             using (Process child = Process.Start(psi))
             {
                 string output = child.StandardOutput.ReadToEnd();
                 child.WaitForExit();
                 Assert.True(child.ExitCode == 0, output);
-                Assert.DoesNotContain("Total:", output);
+                return output;
             }
-            Assert.Equal("0", SQLite.QueryOne("select val from userstate where status = 2 and userguid = 'u1'"));
         }
     }
 }
