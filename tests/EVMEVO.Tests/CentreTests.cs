@@ -100,18 +100,15 @@ namespace EVMEVO.Tests
             Assert.Equal(!inOrder, StartAndToggleItemOrder());
         }
 
-        /// <summary>Runs EVMEVO.Setup.exe in a domain of its own; once the main window is up, 设置 is opened, 选项按顺序 read and turned over, and the window closed.</summary>
+        /// <summary>Runs EVMEVO.Setup.exe in a domain of its own, with its config file; gives 选项按顺序 as 设置 showed it.</summary>
         static bool StartAndToggleItemOrder()
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             AppDomain domain = AppDomain.CreateDomain("EVMEVO.Setup.exe", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = Path.Combine(bin, "EVMEVO.Setup.exe.config") });
             try
             {
-                var run = new System.Threading.Thread(() =>
-                {
-                    domain.DoCallBack(ToggleItemOrderOnceStarted);
-                    domain.ExecuteAssembly(Path.Combine(bin, "EVMEVO.Setup.exe"));
-                });
+                // On a thread that ends with the run, so that the program's named mutex goes with it.
+                var run = new System.Threading.Thread(() => domain.DoCallBack(StartAndToggleItemOrderHere));
                 run.SetApartmentState(System.Threading.ApartmentState.STA);
                 run.Start();
                 run.Join();
@@ -120,7 +117,9 @@ namespace EVMEVO.Tests
             finally { AppDomain.Unload(domain); }
         }
 
-        static void ToggleItemOrderOnceStarted()
+        /// <summary>Starts the program as its exe, answering its boxes (without a server the update check fails with one);
+        /// once the main window is up, 设置 is opened, 选项按顺序 read and turned over, and the window closed.</summary>
+        static void StartAndToggleItemOrderHere()
         {
             TestDb.Create();
             var timer = new Timer { Interval = 300 };
@@ -130,17 +129,20 @@ namespace EVMEVO.Tests
                 if (started == null)
                     return;
                 timer.Dispose();
-                TestDb.AnswerModals(() => Priv.Click(started, "mnuSetting_Click"), f =>
-                {
-                    CheckBox box = f.Controls.OfType<CheckBox>().First(c => c.Text == "选项按顺序");
-                    AppDomain.CurrentDomain.SetData("read", box.Checked);
-                    box.Checked = !box.Checked;
-                    f.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
-                    return true;
-                });
+                Priv.Click(started, "mnuSetting_Click");
                 started.Dispose();
             };
             timer.Start();
+            TestDb.AnswerModals(() => AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EVMEVO.Setup.exe")), f =>
+            {
+                if (!(f is frmSetting))
+                    return false;
+                CheckBox box = f.Controls.OfType<CheckBox>().First(c => c.Text == "选项按顺序");
+                AppDomain.CurrentDomain.SetData("read", box.Checked);
+                box.Checked = !box.Checked;
+                f.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
+                return true;
+            });
         }
 
         [Fact]
