@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using EVMEVO.View;
@@ -102,13 +103,27 @@ namespace EVMEVO.Tests
         public void ChangeName()
         {
             TestDb.AnswerModals(() => Priv.Click(main, "lnkReg_LinkClicked"), f => f is frmLoginReg && SignUp(f));
-            TestDb.AnswerModals(() => Priv.Click(main, "mnuUserChangeName_Click"), f =>
+            List<string> Rename(string name) => TestDb.AnswerModals(() => Priv.Click(main, "mnuUserChangeName_Click"), f =>
             {
-                Set(f, "tbUsername", " 李四 ");
-                return false;
+                Set(f, "tbUsername", name);
+                f.AcceptButton.PerformClick();
+                if (f.DialogResult != DialogResult.OK)
+                    f.DialogResult = DialogResult.Cancel;
+                return true;
             });
+            Rename(" 李四 ");
             Assert.Equal("李四", Priv.Get<Label>(main, "lblUserName").Text);
             Assert.Equal("李四", Global.LoginUserName);
+
+            // The server holds the new name: it comes back with the next login.
+            TestDb.AnswerModals(() => Priv.Click(main, "btnLogout_Click"));
+            TestDb.AnswerModals(() => Priv.Click(main, "lnkLogin_LinkClicked"), f => f is frmLoginReg && LogIn(f));
+            Assert.Equal("李四", Priv.Get<Label>(main, "lblUserName").Text);
+
+            // A name the server refuses is not shown.
+            Global.AccessToken = "expired";
+            Assert.Contains(Rename("王五"), b => b.Contains("请重新登录"));
+            Assert.Equal("李四", Priv.Get<Label>(main, "lblUserName").Text);
         }
 
         [Fact]
