@@ -97,6 +97,9 @@ namespace EVMEVO.BaseClass
 				sourceStream.Close();
 				sourceStream = null;
 				gzipStream.Write(buffer, 0, buffer.Length);
+				// Closed before the length is read, so the final block is counted in ZipFileSize.
+				gzipStream.Close();
+				gzipStream = null;
 				result.ZipFileSize = zipStream.Length;
 				result.CompressionPercent = GetCompressionPercent(result.TempFileSize, result.ZipFileSize);
 			}

@@ -28,10 +28,11 @@ namespace EVMEVO.BaseClass
                 {
                     continue;
                 }
-                // GetTempFileName creates an empty file and returns its name; appending ".htm"
-                // gives a second, new path, so each call here leaves that empty file beside the
-                // page.
-                String path = Path.GetTempFileName() + ".htm";
+                // GetTempFileName creates an empty file and returns its name; that file is deleted
+                // and the page is written under the name with ".htm" appended.
+                String path = Path.GetTempFileName();
+                File.Delete(path);
+                path += ".htm";
                 StreamWriter sw;
                 int controllerOption = 0;
                 // The gb2312 writer encoding must agree with the charset declared in the META tag
@@ -48,12 +49,12 @@ namespace EVMEVO.BaseClass
                         for (int i = 0; i < tmp.Length; i++)
                         {
                             QuestionItem item = tmp[i];
-                            sw.WriteLine(String.Format("<SPAN class=\"option\"><TABLE letter=\"{0}\"><TR><TD class=\"content\">{1}{2}</TD>{3}</TR></TABLE></SPAN>", new object[] 
+                            sw.WriteLine(String.Format("<SPAN class=\"option\"><TABLE letter=\"{0}\"{2}><TR><TD class=\"content\">{1}</TD>{3}</TR></TABLE></SPAN>", new object[] 
                             {
-                                "ABCDEFGH".Substring(controllerOption % 4, 1),
+                                "ABCDEFGH".Substring(controllerOption % 8, 1),
                                 HTMLItemImage(item.Text),
                                 item.IsCorrect && ReciteMode ? " class=\"selected\"" : "",
-                                "ABCDEFGH".Substring(controllerOption++ % 4, 1)
+                                "ABCDEFGH".Substring(controllerOption++ % 8, 1)
                             }));
                         }
                     }
@@ -91,7 +92,9 @@ namespace EVMEVO.BaseClass
             {
                 return;
             }
-            String path = Path.GetTempFileName() + ".htm";
+            String path = Path.GetTempFileName();
+            File.Delete(path);
+            path += ".htm";
             StreamWriter sw;
             int controllerOption = 0;
             sw = new StreamWriter(path, false, Encoding.GetEncoding("gb2312"));
@@ -106,18 +109,18 @@ namespace EVMEVO.BaseClass
                 for (int i = 0; i < tmp.Length; i++)
                 {
                     QuestionItem item = tmp[i];
-                    sw.WriteLine(String.Format("<SPAN class=\"option\"><TABLE letter=\"{0}\"><TR><TD class=\"content\">{1}{2}</TD>{3}</TR></TABLE></SPAN>", new object[] 
+                    sw.WriteLine(String.Format("<SPAN class=\"option\"><TABLE letter=\"{0}\"{2}><TR><TD class=\"content\">{1}</TD>{3}</TR></TABLE></SPAN>", new object[] 
                         {
-                            "ABCDEFGH".Substring(controllerOption % 4, 1),
+                            "ABCDEFGH".Substring(controllerOption % 8, 1),
                             HTMLItemImage(item.Text),
                             item.IsCorrect && ReciteMode ? " class=\"selected\"" : "",
-                            "ABCDEFGH".Substring(controllerOption++ % 4, 1)
+                            "ABCDEFGH".Substring(controllerOption++ % 8, 1)
                         }));
                 }
             }
-            // The answer is also copied into an attribute of an empty question div, so a page
-            // script can read it even while the answer block is hidden.
-            sw.WriteLine("<div class=\"question\" answer=\"" + ques.Answer + "\"></div><div class=\"correctanswer\"" + (ReciteMode ? "" : " style=\"display:none\"") + "><div class=\"answer\">" + ques.Answer + "</div><div class=\"stdanswer\">" + ques.Steps.Replace("/temp/", "") + "</div></div>");
+            // The answer is also copied, encoded, into an attribute of an empty question div, so a
+            // page script can read it even while the answer block is hidden.
+            sw.WriteLine("<div class=\"question\" answer=\"" + HttpUtility.HtmlAttributeEncode(ques.Answer) + "\"></div><div class=\"correctanswer\"" + (ReciteMode ? "" : " style=\"display:none\"") + "><div class=\"answer\">" + ques.Answer + "</div><div class=\"stdanswer\">" + ques.Steps.Replace("/temp/", "") + "</div></div>");
             sw.WriteLine("</body></html>");
             sw.Close();
             ques.HTMLPath = path;
@@ -143,7 +146,9 @@ namespace EVMEVO.BaseClass
             {
                 return;
             }
-            String path = Path.GetTempFileName() + ".htm";
+            String path = Path.GetTempFileName();
+            File.Delete(path);
+            path += ".htm";
             StreamWriter sw;
             sw = new StreamWriter(path, false, Encoding.GetEncoding("gb2312"));
             sw.WriteLine("<!DOCTYPE HTML  PUBLIC \"-//W3C//DTD HTML 4.01 Transitional//EN\" \"http://www.w3.org/TR/html4/loose.dtd\">");

@@ -157,8 +157,9 @@ namespace EVMEVO.BaseClass
                 {
                     if ((int)key < 0)
                         return null;
+                    // On a model, an int key is the position of the entry.
                     if (isModel)
-                        return GetValue(key.ToString());
+                        return GetValue((int)key);
                     if ((int)key == 0)
                         return Value;
                     return null;
@@ -492,18 +493,16 @@ namespace EVMEVO.BaseClass
             {
                 return;
             }
-            _value = GetValue(key.ToString());
+            // The span removed is the whole entry of this level as written: the quoted key, the
+            // colon and the value. A single bare pair is the whole text.
+            _pos = 0;
+            _value = isModel ? GetItem(key, out _pos) : rawjson;
             if (_value == null)
             {
                 _value = "";
             }
-            // Finds the first quoted occurrence of the key anywhere in the text, which could also
-            // match a nested entry or a value.
-            _pos = rawjson.IndexOf("\"" + key.ToString() + "\"");
             jsonstr = rawjson.Substring(0, _pos);
-            // The span removed is the quoted key, the colon and the value. It assumes the pair is
-            // written with no spaces. For example, "a":12 covers 1 + 2 + 1 + 2 = 6 characters.
-            _pos += key.ToString().Length + _value.Length + 1 + 2;
+            _pos += _value.Length;
             _new = rawjson.Substring(_pos, rawjson.Length - _pos);
             // Only one comma may be dropped. The comma after the entry is preferred, and the comma
             // before it is used only when the entry was last.
@@ -563,6 +562,23 @@ namespace EVMEVO.BaseClass
             return;
         }
         /// <summary>  
+        /// 返回本层中某个Key所在项的原文（找不到时为null）  
+        /// </summary>  
+        /// <param name="key">键</param>  
+        /// <param name="pos">项在原文中的起点：第一项紧跟在“{”之后，项与项之间隔一个逗号</param>  
+        private string GetItem(string key, out int pos)
+        {
+            pos = 1;
+            foreach (string item in _GetCollection(rawjson))
+            {
+                if (new JsonObject(item).Key == key)
+                    return item;
+                pos += item.Length + 1;
+            }
+            return null;
+        }
+
+        /// <summary>  
         /// 返回所有内容  
         /// </summary>  
         /// <returns></returns>  
@@ -614,21 +630,17 @@ namespace EVMEVO.BaseClass
                     Insert(key, value, true);
                     return;
                 }
-                olditem = GetValue(key.ToString());
-                pos = rawjson.IndexOf("\"" + key.ToString() + "\"");
-                // Moves past the quotes and the colon, so oldfront ends right after "key": and the
-                // old value text starts at pos.
-                pos += key.ToString().Length + 1 + 2;
-                oldfront = rawjson.Substring(0, pos);
-                // This assumes the stored value is directly after the colon with no spaces, so its
-                // length marks the end of the old value.
+                // The entry of this level is found, and oldfront ends right after its first colon,
+                // where the old value text starts. The old value runs to the end of the entry.
+                olditem = GetItem(key.ToString(), out pos);
+                oldfront = rawjson.Substring(0, pos + olditem.IndexOf(':') + 1);
                 pos += olditem.Length;
                 oldbehind = rawjson.Substring(pos, rawjson.Length - pos);
                 genh = value.ToString().StartsWith("{");
                 genl = value.ToString().StartsWith("[");
                 // A value containing a comma is wrapped in quotes so that it stays one item when
-                // the text is split. Objects and arrays are kept as they are.
-                if (value.ToString().IndexOf(',') > -1 && genh == false && genl == false)
+                // the text is split. Objects, arrays and values already quoted are kept as they are.
+                if (value.ToString().IndexOf(',') > -1 && genh == false && genl == false && !value.ToString().StartsWith("\""))
                 {
                     value = "\"" + value + "\"";
                 }
@@ -639,7 +651,7 @@ namespace EVMEVO.BaseClass
             genl = value.ToString().StartsWith("[");
             // The same quoting rule applies here, but only for keyed entries. A value appended
             // without a key is inserted as is.
-            if (value.ToString().IndexOf(',') > -1 && key != null && genh == false && genl == false)
+            if (value.ToString().IndexOf(',') > -1 && key != null && genh == false && genl == false && !value.ToString().StartsWith("\""))
             {
                 value = "\"" + value + "\"";
             }
@@ -655,11 +667,11 @@ namespace EVMEVO.BaseClass
                 rawjson = newitem;
                 return;
             }
-            if (!isModel)
+            if (!isModel && !isCollection)
             {
                 // Adding the same key that a single value already has replaces its value instead
                 // of duplicating it.
-                if (key.ToString() == Key)
+                if (key != null && key.ToString() == Key)
                 {
                     Value = value.ToString();
                     return;
@@ -667,6 +679,11 @@ namespace EVMEVO.BaseClass
                 // A single value is wrapped in braces so that it becomes a model that can take
                 // more entries.
                 rawjson = "{" + rawjson + "}";
+            }
+            else if (isCollection && key != null)
+            {
+                // An array takes a keyed entry as an object of its own.
+                newitem = "{" + newitem + "}";
             }
             // An existing key is replaced, not added again, so keys stay unique at this level.
             if (isModel && key != null && ContainsKey(key.ToString()))

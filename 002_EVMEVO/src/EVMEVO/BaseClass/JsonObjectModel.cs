@@ -34,9 +34,8 @@ namespace EVMEVO.BaseClass
                 return rawjson;
 
             rawjson = rawjson.Trim();
-            // Empty pieces are dropped, so adjacent colons act as a single colon and a colon right
-            // after the key leaves no empty first value.
-            string[] kv = rawjson.Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
+            // Empty pieces are kept, so adjacent colons and a trailing colon survive the rejoin below.
+            string[] kv = rawjson.Split(new char[] { ':' });
             if (kv.Length < 2)
                 return rawjson;
 
@@ -71,9 +70,10 @@ namespace EVMEVO.BaseClass
             rawjson = rawjson.Trim();
             StringBuilder sb = new StringBuilder();
             // Each counter is -1 at the top level, so a comma splits items only while both are -1
-            // and it is outside a string.
+            // and it is outside a string. Braces and brackets inside a string are not counted, and
+            // a quote escaped with a backslash does not end the string.
             int count_1 = -1, count_2 = -1; //大括号 中括号
-            bool inString = false;
+            bool inString = false, escaped = false;
             for (int i = 0; i < rawjson.Length; i++)
             {
                 char temp = rawjson[i];
@@ -86,21 +86,22 @@ namespace EVMEVO.BaseClass
                     break;
 
                 //记录每一个数据块的大括号数(一组大括号为一数据块)
-                if (temp == '{')
+                if (temp == '{' && !inString)
                     count_1++;
 
-                if (temp == '}')
+                if (temp == '}' && !inString)
                     count_1--;
 
                 //记录每一个数据块的中括号数(一组中括号为一数据块)
-                if (temp == '[')
+                if (temp == '[' && !inString)
                     count_2++;
 
-                if (temp == ']')
+                if (temp == ']' && !inString)
                     count_2--;
 
-                if (temp == '\"')
+                if (temp == '\"' && !escaped)
                     inString = !inString;
+                escaped = inString && temp == '\\' && !escaped;
 
                 //取出正确的数据
                 if (temp == ',' && count_1 == -1 && count_2 == -1 && !inString)

@@ -276,6 +276,9 @@ namespace EVMEVO.BaseClass
 
                         }
                         string fileName = Path.GetFileName(theEntry.Name);//文件名
+                        //跳过会落到目标文件夹之外的项(如名称中含有 ..)
+                        if (!Path.GetFullPath((strDirectory + directoryName + fileName).Replace('\\', Path.DirectorySeparatorChar)).StartsWith(Path.GetFullPath(strDirectory.Replace('\\', Path.DirectorySeparatorChar))))
+                            continue;
                         Directory.CreateDirectory(strDirectory + directoryName); //创建目录
                         if (fileName != String.Empty)
                         {
@@ -370,7 +373,7 @@ namespace EVMEVO.BaseClass
                 string strFilePath =  strTest.Substring(0, strTest.LastIndexOf(@"\")) + @"\soft_log.txt";
                 StreamWriter objSW = null;
                 objSW = new StreamWriter(strFilePath, true);
-                objSW.WriteLine((bNeedDate ? DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss") + " : " : "") + msg);//文本日志
+                objSW.WriteLine((bNeedDate ? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " : " : "") + msg);//文本日志
                 objSW.Close();
             }
             catch
