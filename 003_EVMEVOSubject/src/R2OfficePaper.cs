@@ -78,6 +78,7 @@ namespace EVMEVO.Subject
                 // executable; if the key exists without that value, GetValue returns null and
                 // ToString throws.
                 result = rkApp.GetValue("").ToString();
+                rkApp.Close();
             }
             return Convert.ToString(result);
         }

@@ -47,6 +47,8 @@ namespace EVMEVO.Subject
                 if (UserAnswerFilePath == "" || !File.Exists(UserAnswerFilePath))
                 {
                     GetRules();
+                    ErrTips.Clear();
+                    ErrDesc.Clear();
 
                     foreach (Rule r in Rules)
                     {
@@ -145,6 +147,8 @@ namespace EVMEVO.Subject
             {
                 return false;
             }
+            // Rules are read afresh on each call, not appended to those of an earlier read.
+            Rules.Clear();
             foreach (DataRow dr in dtRules.Rows)
             {
                 Rule rule = new Rule();
@@ -208,13 +212,16 @@ namespace EVMEVO.Subject
             // Links are applied only after all rules are loaded, so a parent can be looked up
             // whatever its row order.
             DataTable dtRuleGroups = SQLite.Query(LookupText(1378));
+            // Parents and children are looked up among all the rules read, also after an earlier
+            // link took a rule out of the top-level list.
+            List<Rule> allRules = new List<Rule>(Rules);
             if (!Utility.IsNull(dtRuleGroups))
             {
                 foreach (DataRow dr in dtRuleGroups.Rows)
                 {
                     int ruleID = Utility.ToInt(dr[LookupText(1484)].ToString());
                     // A link whose parent is not among this question's rules is skipped.
-                    Rule ruleFather = Rules.Find(delegate(Rule r) { return r.ID == ruleID; });
+                    Rule ruleFather = allRules.Find(delegate(Rule r) { return r.ID == ruleID; });
                     if (ruleFather == null)
                     {
                         continue;
@@ -222,7 +229,7 @@ namespace EVMEVO.Subject
 
                     // If the child ID is not found, drRule is null and a null entry goes into the
                     // parent's list.
-                    Rule drRule = Rules.Find(delegate(Rule r) { return r.ID == Utility.ToInt(dr["ExtRules"].ToString()); });
+                    Rule drRule = allRules.Find(delegate(Rule r) { return r.ID == Utility.ToInt(dr["ExtRules"].ToString()); });
                     String ruleRelation = dr[LookupText(1500)].ToString();
                     if (ruleRelation == "True")
                     {
@@ -254,7 +261,7 @@ namespace EVMEVO.Subject
         {
             foreach (Rule r in Rules)
             {
-                // An exception while testing one rule leaves it with no points and no tip, and
+                // An exception while testing one rule counts as a failed rule, with its tip, and
                 // grading goes on with the next rule.
                 try
                 {
@@ -270,6 +277,8 @@ namespace EVMEVO.Subject
                 }
                 catch
                 {
+                    ErrTips.Add(r.ErrTips);
+                    ErrDesc.Add(r.ErrDesc);
                 }
             }
 
@@ -590,7 +599,9 @@ namespace EVMEVO.Subject
                     {
                         XmlNode xnNext = GetNextNode(xn, r.TagCondition.NextWhat);
                         List<XmlNode> xnDesList = new List<XmlNode>();
-                        GetDescendantNode(xnNext, r.Tag, ref xnDesList);
+                        // Without such a following sibling there is nothing to count.
+                        if (xnNext != null)
+                            GetDescendantNode(xnNext, r.Tag, ref xnDesList);
                         return xnDesList.Count;
                     }
                     if (r.TagCondition.RefShip != LookupText(1638))
@@ -775,12 +786,12 @@ namespace EVMEVO.Subject
                     defaultRet = Utility.ge(src, Utility.ToFloat(args[0]));
                     break;
                 case EVMEVO.Subject.Predicates.Between:
-                    // Between and NotBetween convert their bounds with ToInt while the other
-                    // comparisons use ToFloat, so a fractional bound is passed as a whole number.
-                    // Both ends are inclusive: with bounds 2 and 5, a value of 5 passes Between.
-                    if (Utility.ge(src, Utility.ToInt(args[0])))
+                    // Between and NotBetween convert their bounds with ToFloat, as the other
+                    // comparisons do. Both ends are inclusive: with bounds 2 and 5, a value of 5
+                    // passes Between.
+                    if (Utility.ge(src, Utility.ToFloat(args[0])))
                     {
-                        defaultRet = Utility.le(src, Utility.ToInt(args[1]));
+                        defaultRet = Utility.le(src, Utility.ToFloat(args[1]));
                     }
                     else
                     {
@@ -788,16 +799,15 @@ namespace EVMEVO.Subject
                     }
                     break;
                 case EVMEVO.Subject.Predicates.NotBetween:
-                    defaultRet = Utility.lt(src, Utility.ToInt(args[0]));
-                    defaultRet = defaultRet ? defaultRet : Utility.gt(src, Utility.ToInt(args[1]));
+                    defaultRet = Utility.lt(src, Utility.ToFloat(args[0]));
+                    defaultRet = defaultRet ? defaultRet : Utility.gt(src, Utility.ToFloat(args[1]));
                     break;
                 case EVMEVO.Subject.Predicates.Contain:
-                    // Contain ignores letter case through ToLower, but NotContain below compares
-                    // with case.
+                    // Contain and NotContain both ignore letter case through ToLower.
                     defaultRet = src.ToLower().Contains(args[0].ToLower());
                     break;
                 case EVMEVO.Subject.Predicates.NotContain:
-                    defaultRet = !src.Contains(args[0]);
+                    defaultRet = !src.ToLower().Contains(args[0].ToLower());
                     break;
                 case EVMEVO.Subject.Predicates.ContainFile:
                     // The pattern is matched in every subfolder, not only the top folder.
