@@ -67,8 +67,8 @@ namespace EVMEVO.Update
 			get
 			{
 				if (String.IsNullOrEmpty(rawjson.Trim())) return 0;
-				// Any non-model text, collection included, counts as one element.
-				if (!isModel) return 1;
+				// A single value counts as one element; a model or collection counts its items.
+				if (isValue) return 1;
 				int i = GetCollection().Count;
 
 				return i;
@@ -141,9 +141,9 @@ namespace EVMEVO.Update
 						}
 						else if (isModel)
 						{
-							// On a model, an int key is looked up as a key named by its digits,
-							// not as a position. For example, 2 matches key "2".
-							value = GetValue(key.ToString());
+							// On a model, an int key is the position of the entry, as on
+							// assignment. For example, 2 gives the third entry's value.
+							value = GetValue((int)key);
 						}
 						else
 						{

@@ -94,10 +94,11 @@ namespace EVMEVO.Update
                 }
                 else
                 {
-                    if (char1 == '{') { count1++; }
-                    if (char1 == '}') { count1--; }
-                    if (char1 == '[') { count2++; }
-                    if (char1 == ']') { count2--; }
+                    //引号内的括号不计数
+                    if (char1 == '{' && !yh) { count1++; }
+                    if (char1 == '}' && !yh) { count1--; }
+                    if (char1 == '[' && !yh) { count2++; }
+                    if (char1 == ']' && !yh) { count2--; }
                     if (char1 == '"') yh = !yh;
 
                     if (char1 == ',' && count1 == -1 && count2 == -1 && !yh)

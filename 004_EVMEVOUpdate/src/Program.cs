@@ -48,12 +48,13 @@ namespace EVMEVO.Update
                         try
                         {
                             if (retry-- < 0) break;
-                            WebClient webClient = new WebClient();
-                            webClient.DownloadFile(file.GetValue(GetString(312)), targetDestPath);
+                            using (WebClient webClient = new WebClient())
+                                webClient.DownloadFile(file.GetValue(GetString(312)), targetDestPath);
                             if (File.Exists(targetDestPath)) break;
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.ToString());
                         }
                     }
                 }
@@ -84,8 +85,8 @@ namespace EVMEVO.Update
                         try
                         {
                             if (retry-- < 0) break;
-                            WebClient webClient = new WebClient();
-                            webClient.DownloadFile(papers.GetValue(GetString(312)), lbl);
+                            using (WebClient webClient = new WebClient())
+                                webClient.DownloadFile(papers.GetValue(GetString(312)), lbl);
                             if (File.Exists(lbl))
                             {
                                 //清除已经执行过的数据

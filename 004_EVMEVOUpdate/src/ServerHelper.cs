@@ -140,17 +140,16 @@ namespace EVMEVO.Update
                 myResult = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 myResponseStream.Close();
-                currentTry = 0;
+                currentTry--;
                 myReq.Abort();
                 HttpWResp.Close();
             }
             catch
             {
-                if (currentTry < maxTry) GetHtml(url, postData, isPost, cookieContainer);
+                myResult = currentTry < maxTry ? GetHtml(url, postData, isPost, cookieContainer) : "";
                 currentTry--;
                 if (myReq != null) myReq.Abort();
                 if (HttpWResp != null) HttpWResp.Close();
-                myResult = "";
             }
             return myResult;
         }
@@ -189,11 +188,10 @@ namespace EVMEVO.Update
             }
             catch
             {
-                if (currentTry < maxTry) GetHtml(url, cookieContainer);
+                result = currentTry < maxTry ? GetHtml(url, cookieContainer) : "";
                 currentTry--;
                 if (request != null) request.Abort();
                 if (HttpWResp != null) HttpWResp.Close();
-                result = "";
             }
             return result;
         }

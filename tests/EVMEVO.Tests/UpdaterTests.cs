@@ -41,5 +41,34 @@ namespace EVMEVO.Tests
                 System.Environment.CurrentDirectory = cwd;
             }
         }
+
+        [Fact]
+        public void ARequestThatFailsOnceGivesTheRetrysAnswer()
+        {
+            using (var listener = new System.Net.HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:8767/");
+                listener.Start();
+                // Every other request fails with a server error.
+                int requests = 0;
+                new System.Threading.Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            var context = listener.GetContext();
+                            context.Response.StatusCode = requests++ % 2 == 0 ? 500 : 200;
+                            context.Response.OutputStream.Write(new byte[] { (byte)'o', (byte)'k' }, 0, 2);
+                            context.Response.Close();
+                        }
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+                Assert.Equal("ok", Upd::EVMEVO.Update.ServerHelper.GetHtml("http://127.0.0.1:8767/", null));
+                Assert.Equal("ok", Upd::EVMEVO.Update.ServerHelper.GetHtml("http://127.0.0.1:8767/", "a=1", true, null));
+                Assert.Equal(4, requests);
+            }
+        }
     }
 }
