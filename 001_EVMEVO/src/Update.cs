@@ -52,8 +52,8 @@ namespace EVMEVO
                                 {
                                     try
                                     {
-                                        client = new WebClient();
-                                        client.DownloadFile((String)jsonItem.GetValue("Path"), filepath);
+                                        using (client = new WebClient())
+                                            client.DownloadFile((String)jsonItem.GetValue("Path"), filepath);
                                         if (File.Exists(filepath))
                                             break;
                                     }

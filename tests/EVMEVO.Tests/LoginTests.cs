@@ -64,9 +64,13 @@ namespace EVMEVO.Tests
         [Fact]
         public void SignUpThenLogInShowsTheUser()
         {
+            // Papers left from another number's session (none) are loaded again for the new user.
+            Global.Subject.UserGUID = "13900000000";
+            Global.Subject.ReInit();
             TestDb.AnswerModals(() => Priv.Click(main, "lnkReg_LinkClicked"), f => f is frmLoginReg && SignUp(f));
             Assert.Equal("张三", Priv.Get<Label>(main, "lblUserName").Text);
             Assert.Equal("13800000001", Global.LoginUserID);
+            Assert.Equal(1, Global.Subject.PaperCount);
 
             TestDb.AnswerModals(() => Priv.Click(main, "btnLogout_Click"));
             TestDb.AnswerModals(() => Priv.Click(main, "lnkLogin_LinkClicked"), f => f is frmLoginReg && LogIn(f));

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
+using EVMEVO.UsrCtrl;
 using EVMEVO.View;
 using Xunit;
 
@@ -36,6 +39,36 @@ namespace EVMEVO.Tests
                 timer.Dispose();
                 Assert.Empty(boxes);
                 Assert.True(home);
+            }
+        }
+
+        [Fact]
+        public void OwnControlsLoadAndPaintWithWhatTheyAreGiven()
+        {
+            // A button with only its normal image, a ticker with scrolling off, and a chart whose totals list fewer keys.
+            var button = new FlatButton { ImageNormal = new Bitmap(20, 10) };
+            var ticker = new ScrollLabel { Interval = 0 };
+            var chart = new RosePie { Data = new Dictionary<string, float> { { "a", 50 }, { "b", 50 } }, DataAll = new Dictionary<string, int> { { "b", 3 } } };
+            Exception thrown = null;
+            System.Threading.ThreadExceptionEventHandler record = (s, e) => thrown = e.Exception;
+            Application.ThreadException += record;
+            using (var form = new RadiusForm { Size = new Size(200, 100) })
+            using (var bitmap = new Bitmap(300, 100))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                form.Controls.AddRange(new Control[] { button, ticker, chart });
+                form.Show();
+                Application.ThreadException -= record;
+                Assert.Null(thrown);
+                Priv.Call(button, "OnPaint", new PaintEventArgs(g, button.ClientRectangle));
+                Priv.Set(chart, "CurOverIndex", 1);
+                Priv.Call(chart, "OnPaint", new PaintEventArgs(g, chart.ClientRectangle));
+                // The rounded window follows a resize.
+                Priv.Call(form, "OnPaint", new PaintEventArgs(g, form.ClientRectangle));
+                float before = form.Region.GetBounds(g).Width;
+                form.Width += 100;
+                Priv.Call(form, "OnPaint", new PaintEventArgs(g, form.ClientRectangle));
+                Assert.Equal(before + 100, form.Region.GetBounds(g).Width);
             }
         }
 

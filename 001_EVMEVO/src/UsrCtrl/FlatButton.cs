@@ -201,18 +201,20 @@ namespace EVMEVO.UsrCtrl
             Pen MouseOverPen = new Pen(this.ForeColor);
             if (this.ImageNormal != null)
             {
-                // Uses imageEnter's size as the target rectangle even when drawing the normal or
-                // pressed picture, so all three images are drawn at the hover image's dimensions.
-                // Pressed art shows only while the pointer is also inside; without an imageDown
-                // the hover picture stays up.
-                e.Graphics.DrawImage(m_bMouseEnter ? (m_bMouseDown && imageDown != null ? imageDown : imageEnter) : ImageNormal, new Rectangle(0, 0, imageEnter.Width, imageEnter.Height));
+                // Uses the hover image's size as the target rectangle even when drawing the normal
+                // or pressed picture, so all three images are drawn at the hover image's dimensions;
+                // without an imageEnter the normal picture stands in for it. Pressed art shows only
+                // while the pointer is also inside; without an imageDown the hover picture stays up.
+                Image enter = imageEnter ?? ImageNormal;
+                e.Graphics.DrawImage(m_bMouseEnter ? (m_bMouseDown && imageDown != null ? imageDown : enter) : ImageNormal, new Rectangle(0, 0, enter.Width, enter.Height));
             }                
             else
-                e.Graphics.FillRegion
-                    (
-                        this.Enabled ? (m_bMouseEnter ? (m_bMouseDown ? GetMouseDownBackBrush() : GetMouseOverBackBrush()) : GetBackColorBrush()) : bh,
-                        BackRegion()
-                    );
+                using (Brush fill = this.Enabled ? (m_bMouseEnter ? (m_bMouseDown ? GetMouseDownBackBrush() : GetMouseOverBackBrush()) : GetBackColorBrush()) : null)
+                    e.Graphics.FillRegion
+                        (
+                            fill ?? bh,
+                            BackRegion()
+                        );
 
             // The pen is inverted relative to state: BackColor while hovering, ForeColor
             // otherwise.
@@ -239,6 +241,7 @@ namespace EVMEVO.UsrCtrl
             normalPen.Dispose();
             bh.Dispose();
             BackBrush.Dispose();
+            tfb.Dispose();
         }
 
         protected override void OnMouseEnter(EventArgs e)

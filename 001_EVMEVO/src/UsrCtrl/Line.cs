@@ -22,14 +22,16 @@ namespace EVMEVO.UsrCtrl
         protected override void OnPaint(PaintEventArgs e)            
         {
             e.Graphics.Clear(this.BackColor);
+            Pen pen = new Pen(this.ForeColor);
             if (this.Width > this.Height)
             {
-                e.Graphics.DrawLine(new Pen(this.ForeColor), 0, 0, this.Width, 0);
+                e.Graphics.DrawLine(pen, 0, 0, this.Width, 0);
             }
             else
             {
-                e.Graphics.DrawLine(new Pen(this.ForeColor), 0, 0, 0, this.Height);
+                e.Graphics.DrawLine(pen, 0, 0, 0, this.Height);
             }
+            pen.Dispose();
         }
     }
 }

@@ -26,16 +26,20 @@ namespace EVMEVO.UsrCtrl
 			base.OnPaint(e);
 			e.Graphics.Clear(BackColor);
 			Rectangle rectangle = new Rectangle(Center - new Size(Radius, Radius), new Size(2 * Radius, 2 * Radius));
-			e.Graphics.FillEllipse(new SolidBrush(GrayColor), rectangle);
+			Brush grayBrush = new SolidBrush(GrayColor), percentBrush = new SolidBrush(PercentColor), backBrush = new SolidBrush(BackColor);
+			e.Graphics.FillEllipse(grayBrush, rectangle);
 			// Sweep starts at -90°, which is 12 o'clock, and runs clockwise; Value 25 of MaxValue
 			// 100 gives a 90° quarter ring. A MaxValue of zero divides by zero.
-			e.Graphics.FillPie(new SolidBrush(PercentColor), rectangle, -90f, Value / _maxVvalue * 360f);
+			e.Graphics.FillPie(percentBrush, rectangle, -90f, Value / _maxVvalue * 360f);
 			// Covering the middle with BackColor turns the pie into a ring ColorWidth pixels
 			// thick.
-			e.Graphics.FillEllipse(new SolidBrush(BackColor), Rectangle.Inflate(rectangle, -ColorWidth, -ColorWidth));
-			// Value.ToString is given the StringFormat property as a numeric format, so with the
-			// default "{0}%" it is used as a custom pattern, not as a composite "{0}" placeholder.
-			e.Graphics.DrawString(Value.ToString(stringFormat), Font, new SolidBrush(PercentColor), rectangle, m_sf);
+			e.Graphics.FillEllipse(backBrush, Rectangle.Inflate(rectangle, -ColorWidth, -ColorWidth));
+			// The StringFormat property is a composite format with Value as {0}, so the default
+			// "{0}%" shows 25 as "25%".
+			e.Graphics.DrawString(string.Format(stringFormat, Value), Font, percentBrush, rectangle, m_sf);
+			grayBrush.Dispose();
+			percentBrush.Dispose();
+			backBrush.Dispose();
 		}
 		private int Radius
 		{

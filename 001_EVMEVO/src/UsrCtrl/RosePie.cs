@@ -62,8 +62,13 @@ namespace EVMEVO.UsrCtrl
             {
                 Point point2 = new Point();
                 GetCursorPos(ref point2);
-                IntPtr hDC = Graphics.FromHwnd(Handle).GetHdc();
-                int pixel = GetPixel(hDC, e.X, e.Y);
+                int pixel;
+                using (Graphics g = Graphics.FromHwnd(Handle))
+                {
+                    IntPtr hDC = g.GetHdc();
+                    pixel = GetPixel(hDC, e.X, e.Y);
+                    g.ReleaseHdc(hDC);
+                }
                 // GetPixel returns a COLORREF laid out as 0x00BBGGRR, so red is the low byte and
                 // blue the high one. The pixel under the cursor is matched against the slice
                 // palette to find the hovered slice.
@@ -216,8 +221,8 @@ namespace EVMEVO.UsrCtrl
 
                     reo.Offset(0, 15);
 
-                    // CurOverIndex is a position in Data, and the same position is read from
-                    // DataAll below. Data values are shown divided by 100.
+                    // CurOverIndex is a position in Data, and its key is looked up in DataAll
+                    // below, as for the slice's sweep. Data values are shown divided by 100.
                     float value = Data.ElementAt(CurOverIndex).Value / 100F;
                     e.Graphics.DrawString(value.ToString(), new Font("Arial", 14, FontStyle.Bold), new SolidBrush(clrDefault[CurOverIndex]), reo, sf);
 
@@ -229,8 +234,11 @@ namespace EVMEVO.UsrCtrl
                     reo.Offset(0, 15);
 
                     float allCount = DataAll.Sum(de => de.Value);
-                    // Share of the hovered slice in the DataAll total, as a fraction from 0 to 1.
-                    value = DataAll.ElementAt(CurOverIndex).Value / allCount;
+                    // Share of the hovered slice in the DataAll total, as a fraction from 0 to 1; a
+                    // key missing from DataAll has none.
+                    int hoverCount;
+                    DataAll.TryGetValue(Data.ElementAt(CurOverIndex).Key, out hoverCount);
+                    value = hoverCount / allCount;
                     e.Graphics.DrawString(value.ToString(), new Font("Arial", 14, FontStyle.Bold), new SolidBrush(clrDefault[CurOverIndex]), reo, sf);
                 }
 

@@ -101,8 +101,8 @@ namespace EVMEVO.UsrCtrl
             e.Graphics.FillEllipse(IsAnswered ? (IsCorrect ? Brushes.LightGreen : Brushes.LightPink) : Brushes.White,
                 pwc + 1, pwc,
                 this.Width - 2 - 2 * pwc, this.Height - 2 - 2 * pwc);
-            e.Graphics.DrawString(this.Text, new Font("宋体", 10f, IsCurrent ? FontStyle.Bold : FontStyle.Regular), Brushes.Black,
-                new RectangleF(0, 0, this.Width, this.Height), m_sf);
+            using (Font font = new Font("宋体", 10f, IsCurrent ? FontStyle.Bold : FontStyle.Regular))
+                e.Graphics.DrawString(this.Text, font, Brushes.Black, new RectangleF(0, 0, this.Width, this.Height), m_sf);
             bool ischecked = isMarked;
             if (ischecked)
             {

@@ -71,7 +71,8 @@ namespace EVMEVO.UsrCtrl
 					}
 			// "999+" is four characters, matching the widest image. The rectangle is one pixel
 			// short of the client size, so centring is against width-1 and height-1.
-			e.Graphics.DrawString(tipCount > 999 ? "999+" : this.tipCount.ToString(), new Font("微软雅黑", 7), Brushes.White, new Rectangle(0, 0, this.Width - 1, this.Height - 1), m_sf);
+			using (Font font = new Font("微软雅黑", 7))
+				e.Graphics.DrawString(tipCount > 999 ? "999+" : this.tipCount.ToString(), font, Brushes.White, new Rectangle(0, 0, this.Width - 1, this.Height - 1), m_sf);
 		}
     }
 }

@@ -87,9 +87,9 @@ namespace EVMEVO.UsrCtrl
         {
             // Interval is read only here, so changing it after Load does not retime the timer; a
             // value of zero or less leaves scrolling off.
-            this.tmrMove.Interval = this.interval;
             if (this.interval > 0)
             {
+                this.tmrMove.Interval = this.interval;
                 this.tmrMove.Start();
             }
         }
@@ -104,9 +104,10 @@ namespace EVMEVO.UsrCtrl
             this.Height = lblMain.Height;
             this.lblMain.Top = this.Height;
             // The slide runs inside one Tick: the label steps up one pixel per pass, sleeping
-            // MoveSpeed*50 ms each time. With a 12-pixel-high label and MoveSpeed 1 that is about
-            // 600 ms, during which DoEvents keeps painting and mouse input alive.
-            for (int i = 0; i < this.Height; i++) 
+            // MoveSpeed*50 ms each time, until it rests at the top. With a 12-pixel-high label and
+            // MoveSpeed 1 that is about 650 ms, during which DoEvents keeps painting and mouse
+            // input alive.
+            for (int i = 0; i <= this.Height; i++) 
             {
                 this.lblMain.Top = this.Height - i;
                 System.Threading.Thread.Sleep(this.move_speed * 50);

@@ -19,7 +19,7 @@ namespace EVMEVO.UsrCtrl
         [CategoryAttribute("外观")]
         [BrowsableAttribute(true)]
         [ReadOnlyAttribute(false)]
-        public Int32 Radius { get { return radius; } set { radius = value; Invalidate(); } }
+        public Int32 Radius { get { return radius; } set { radius = value; p = null; r = null; Invalidate(); } }
         #endregion
 
         //绘制窗体范围
@@ -38,8 +38,7 @@ namespace EVMEVO.UsrCtrl
         //缓存 Region
         private Region r;
         /// <summary>
-        /// The Region is created only once; resizing forces a repaint, but the first outline is
-        /// kept.
+        /// The Region is created once and kept until the size or the radius changes.
         /// </summary>
         protected Region BackRegion()
         {
@@ -61,12 +60,20 @@ namespace EVMEVO.UsrCtrl
                 {
                     radius = 12;
                 }
-                // The path is built from the client size at the first call and never refreshed.
+                // The path is built from the client size, and built again after a resize.
                 p = Global.GetRoundedRectPath(this.ClientRectangle, radius);
             }//-if(p==null)
             return p;
         }//BorderPath-
 
+
+        //尺寸改变后重新生成圆角范围
+        protected override void OnResize(EventArgs e)
+        {
+            p = null;
+            r = null;
+            base.OnResize(e);
+        }
 
         public RadiusForm()
         {

@@ -9,6 +9,9 @@ namespace EVMEVO.View
 
     static class Program
     {
+        // 程序运行期间一直持有的命名互斥量
+        static System.Threading.Mutex instance;
+
         // 主程序
         [STAThread]
         static void Main(string[] args)
@@ -48,7 +51,7 @@ namespace EVMEVO.View
                     // opens anyway.
                     try
                     {
-                        System.Threading.Mutex instance = new System.Threading.Mutex(true, "NCREZaldetro01", out bCreatedNew);
+                        instance = new System.Threading.Mutex(true, "NCREZaldetro01", out bCreatedNew);
                     }
                     catch
                     {

@@ -170,9 +170,9 @@ namespace EVMEVO.View
                         "{   tags[i].oncopy = preventEvent; tags[i].onmousedown=showTask;} "; //设置复制响应事件
             }
             test += "}";
-            // Passes the script text to Navigate. The getElementsByClassName lookups assume
-            // elements with those classes exist in the loaded page.
-            wbChoises.Navigate(test);
+            // Runs the script text in the loaded page, which defines test() there. The
+            // getElementsByClassName lookups assume elements with those classes exist in the page.
+            wbChoises.Document.InvokeScript("eval", new object[] { test });
             wbChoises.Focus();
         }
 

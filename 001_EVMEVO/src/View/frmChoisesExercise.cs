@@ -123,10 +123,10 @@ namespace EVMEVO.View
             {
                 if (foundRow["Answer"].ToString() == "True")
                 {
-                    // The answer letter comes from the option's position: index 0 to 3 gives A to
-                    // D, and a fifth option (index 4) wraps back to A. If several rows are marked
-                    // True, the last one wins.
-                    ques.Answer = "ABCD".Substring(index % 4, 1);
+                    // The answer letter comes from the option's position, as the page letters the
+                    // options: index 0 to 7 gives A to H. If several rows are marked True, the last
+                    // one wins.
+                    ques.Answer = "ABCDEFGH".Substring(index % 8, 1);
                 }
                 QuestionItem item2 = new QuestionItem("", foundRow["lqiContent"].ToString(), foundRow["Answer"].ToString() == "True");
                 ques.Items[index++] = item2;

@@ -100,8 +100,8 @@ namespace EVMEVO.View
         {
             string message;
 
-            // The trimmed text must start with 1 followed by ten more digits.
-            bool phoneMatch = System.Text.RegularExpressions.Regex.IsMatch(this.tbLoginPhoneNumber.Text.Trim(), "^1[0-9][0-9][0-9]{8}");
+            // The trimmed text must be 1 followed by ten more digits.
+            bool phoneMatch = System.Text.RegularExpressions.Regex.IsMatch(this.tbLoginPhoneNumber.Text.Trim(), "^1[0-9][0-9][0-9]{8}$");
             if (phoneMatch == false)
             {
                 lblErrTips.Text = "手机号码格式错误";
@@ -169,7 +169,7 @@ namespace EVMEVO.View
                 tbNickName.Focus();
                 return;
             }
-            bool phoneMatch = System.Text.RegularExpressions.Regex.IsMatch(this.tbRegPhoneNumber.Text.Trim(), "^1[0-9][0-9][0-9]{8}");
+            bool phoneMatch = System.Text.RegularExpressions.Regex.IsMatch(this.tbRegPhoneNumber.Text.Trim(), "^1[0-9][0-9][0-9]{8}$");
             if (phoneMatch == false)
             {
                 lblErrTips.Text = "手机号码格式错误";
@@ -220,6 +220,7 @@ namespace EVMEVO.View
                 string userGUID = Convert.ToString(SQLiteUser.QueryOne("select userGUID   from tbUserSetting where userMobile = '" + tbRegPhoneNumber.Text.Replace("'", "''") + "'"));
                 Global.AccessToken = accessToken;
                 Global.Subject.UserGUID = userGUID;
+                Global.Subject.ReInit();
                 DialogResult = DialogResult.OK;
             }
             else
@@ -246,7 +247,7 @@ namespace EVMEVO.View
 
             string message;
 
-            bool phoneMatch = System.Text.RegularExpressions.Regex.IsMatch(this.tbLoginPhoneNumber.Text.Trim(), "^1[0-9][0-9][0-9]{8}");
+            bool phoneMatch = System.Text.RegularExpressions.Regex.IsMatch(this.tbLoginPhoneNumber.Text.Trim(), "^1[0-9][0-9][0-9]{8}$");
             if (phoneMatch == false)
             {
                 lblErrTips.Text = "手机号码格式错误";
@@ -437,7 +438,7 @@ namespace EVMEVO.View
                 tbNickName.Focus();
                 return;
             }
-            bool phoneMatch = System.Text.RegularExpressions.Regex.IsMatch(this.tbRegPhoneNumber.Text.Trim(), "^1[0-9][0-9][0-9]{8}");
+            bool phoneMatch = System.Text.RegularExpressions.Regex.IsMatch(this.tbRegPhoneNumber.Text.Trim(), "^1[0-9][0-9][0-9]{8}$");
             if (phoneMatch == false)
             {
                 lblErrTips.Text = "手机号码格式错误";

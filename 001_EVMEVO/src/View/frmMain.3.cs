@@ -92,9 +92,11 @@ namespace EVMEVO.View
             openFileDialog.Filter = "";
             if (DialogResult.OK != openFileDialog.ShowDialog())
             {
+                openFileDialog.Dispose();
                 return;
             }
             string fileName = openFileDialog.FileName;
+            openFileDialog.Dispose();
             bool uploaded = ServerHelper.userAvatar(fileName, "" + Global.AccessToken, ref text, ref errMsg);
             if (!uploaded)
             {

@@ -134,6 +134,8 @@ namespace EVMEVO.View
         /// </summary>
         private void btnStatisticsAnalysis_Click()
         {
+            // Already in the statistics layout when its log panel shows.
+            bool bInStatistics = pnLogs.Visible;
             splitContainer2.Panel1.Show();
             btnStatisticsAnalysis.Dock = DockStyle.Bottom;
             btnCaculate.Location = new Point(35, 12);
@@ -163,8 +165,10 @@ namespace EVMEVO.View
             dgvShow.Location = new Point(0, 8);
             dgvShow.Width = 982;
             // The height change is relative, so the grid only keeps its size if each shrink by 15
-            // here is matched by the grow of 15 when switching back.
-            dgvShow.Height -= 15;
+            // here is matched by the grow of 15 when switching back; a click while already in the
+            // statistics layout does not shrink it again.
+            if (!bInStatistics)
+                dgvShow.Height -= 15;
             pnSubjectSetInfo.Hide();
             btnOpenOldUsr.Hide();
             btnSelectAllTask.Hide();
@@ -181,14 +185,16 @@ namespace EVMEVO.View
             // ArrayList.Sort needs all keys to be of one comparable type; mixed key types throw.
             // The keys are sorted so rows appear in question order.
             arrayList.Sort();
+            // Both grids are emptied first, so rows can be indexed from zero.
+            dgvShow.Rows.Clear();
+            dgvLogs.Rows.Clear();
             int i = 0;
             while (i < arrayList.Count)
             {
                 // Keys are round-tripped through text so any key whose text is an integer works; a
                 // key whose text is not an integer throws FormatException.
                 int num = int.Parse(arrayList[i].ToString());
-                // Rows are indexed by i, which assumes dgvShow starts empty; the reverse switch
-                // clears both grids for this reason.
+                // Rows are indexed by i, which assumes dgvShow starts empty.
                 dgvShow.Rows.Add();
                 dgvShow.Rows[i].Height = 50;
                 dgvShow.Rows[i].Cells[0].Value = num;
@@ -321,6 +327,8 @@ namespace EVMEVO.View
             ArrayList arrayList = new ArrayList();
             arrayList.AddRange(wrongs.Keys);
             arrayList.Sort();
+            dgvShow.Rows.Clear();
+            dgvLogs.Rows.Clear();
             int i = 0;
             while (i < arrayList.Count)
             {
@@ -369,6 +377,7 @@ namespace EVMEVO.View
             frmSelectPerson frmSelectPerson = new frmSelectPerson();
             frmSelectPerson.ShowDialog();
             string[] array = frmSelectPerson.SelectOne();
+            frmSelectPerson.Dispose();
             if (array != null)
             {
                 btnOpenNewFile.Text = array[0];
@@ -423,6 +432,7 @@ namespace EVMEVO.View
             frmSelectPerson frmSelectPerson = new frmSelectPerson();
             frmSelectPerson.ShowDialog();
             string[] array3 = frmSelectPerson.SelectOne();
+            frmSelectPerson.Dispose();
             if (array3 != null)
             {
                 btnOpenNewFile.Text = array3[0];
@@ -519,6 +529,7 @@ namespace EVMEVO.View
             frmSelectPerson frmSelectPerson = new frmSelectPerson();
             frmSelectPerson.ShowDialog();
             string[] array = frmSelectPerson.SelectOne();
+            frmSelectPerson.Dispose();
             if (array != null)
             {
                 btnOpenNewFile.Text = array[0];
@@ -570,6 +581,7 @@ namespace EVMEVO.View
             frmSelectPerson frmSelectPerson = new frmSelectPerson();
             frmSelectPerson.ShowDialog();
             string[] array3 = frmSelectPerson.SelectOne();
+            frmSelectPerson.Dispose();
             if (array3 != null)
             {
                 btnOpenNewFile.Text = array3[0];

@@ -119,7 +119,7 @@ namespace EVMEVO.View {
             var n = 1;
             // Single quotes in the user ID are doubled before going into the query text.
             var dt = SQLiteUser.Query(string.Concat("", (int)Global.Subject.Type, "", (Global.LoginUserID ?? "").Replace("'", "''"), ""));
-            if (!dt.IsNull() && Global.Subject.NewPapers.Length != 0) {
+            if (!dt.IsNull() && (Global.Subject.NewPapers.Length != 0 || Global.Subject.Papers.Length != 0)) {
                 for (var i = 0; i < dt.Rows.Count; i++) {
                     var row = new DataGridViewRow();
                     CPaper cPaper = null;

@@ -49,8 +49,9 @@ namespace EVMEVO.View
             cboPaper.DataSource = list;
             cboPaper.DisplayMember = "Keyx";
             cboPaper.ValueMember = "Valuex";
-            // Throws if the list is empty, e.g. no Paper rows for this subject.
-            cboPaper.SelectedIndex = 0;
+            // An empty list, e.g. no Paper rows for this subject, leaves nothing selected.
+            if (list.Count > 0)
+                cboPaper.SelectedIndex = 0;
             //添加出题方式
             rbRandom.Checked = true;
         }

@@ -132,8 +132,8 @@ namespace EVMEVO.View
                 tc.Width = 135;
                 tc.Visible = true;
                 tc.Tag = dr["Id"].ToString();
-                // Tags whose Count column holds this marker text are shown but cannot be checked.
-                if (dr["Count"].ToString() == "[易错题]")
+                // The tag with this marker text is shown but cannot be checked.
+                if (dr["Tag"].ToString() == "[易错题]")
                 {
                     tc.Enabled = false;
                 }
