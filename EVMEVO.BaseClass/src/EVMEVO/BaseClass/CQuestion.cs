@@ -121,21 +121,18 @@ namespace EVMEVO.BaseClass
         {
             get
             {
-                QuestionType type = this.Type;
                 float result = 0F;
-                switch (type)
+                switch (this.Type)
                 {
                     case QuestionType.Choises:
                         // An unanswered question keeps result at 0. A whitespace-only answer still
                         // counts as answered here and is compared after trimming.
-                        bool isAnswered = IsAnswered;
-                        if (isAnswered)
+                        if (IsAnswered)
                         {
                             // Both sides are trimmed and lower-cased, so a user answer of " a "
                             // matches an answer of "A" and earns the full Score. Answer must not
                             // be null once the user has answered.
-                            bool isRight = this.UserAnswer.Trim().ToLower() == this.Answer.Trim().ToLower();
-                            if (isRight)
+                            if (this.UserAnswer.Trim().ToLower() == this.Answer.Trim().ToLower())
                             {
                                 result = this.Score;
                             }

@@ -34,27 +34,26 @@ namespace EVMEVO.BaseClass
                 File.Delete(path);
                 path += ".htm";
                 StreamWriter sw;
-                int controllerOption = 0;
+                int optionIndex = 0;
                 // The gb2312 writer encoding must agree with the charset declared in the META tag
                 // written below.
                 sw = new StreamWriter(path, false, Encoding.GetEncoding("gb2312"));
                 sw.WriteLine("<!DOCTYPE HTML  PUBLIC \"-//W3C//DTD HTML 4.01 Transitional//EN\" \"http://www.w3.org/TR/html4/loose.dtd\">");
                 sw.WriteLine("<html xmlns=\"http://www.w3.org/1999/xhtml\"><head><META http-equiv=\"Content-Type\" content=\"text/html; charset=gb2312\"><title>" + ques.Index + "</title></head><body><div class=\"question\"><strong>" + ques.Index + ". </strong>" + HTMLImage(ques.Title));
-                QuestionType QsType = ques.Type;
-                if (QsType == QuestionType.Choises)
+                if (ques.Type == QuestionType.Choises)
                 {
                     if (ques.Items != null)
                     {
-                        QuestionItem[] tmp = (QuestionItem[])ques.Items;
-                        for (int i = 0; i < tmp.Length; i++)
+                        QuestionItem[] items = ques.Items;
+                        for (int i = 0; i < items.Length; i++)
                         {
-                            QuestionItem item = tmp[i];
+                            QuestionItem item = items[i];
                             sw.WriteLine(String.Format("<SPAN class=\"option\"><TABLE letter=\"{0}\"{2}><TR><TD class=\"content\">{1}</TD>{3}</TR></TABLE></SPAN>", new object[] 
                             {
-                                "ABCDEFGH".Substring(controllerOption % 8, 1),
+                                "ABCDEFGH".Substring(optionIndex % 8, 1),
                                 HTMLItemImage(item.Text),
                                 item.IsCorrect && ReciteMode ? " class=\"selected\"" : "",
-                                "ABCDEFGH".Substring(controllerOption++ % 8, 1)
+                                "ABCDEFGH".Substring(optionIndex++ % 8, 1)
                             }));
                         }
                     }
@@ -96,7 +95,7 @@ namespace EVMEVO.BaseClass
             File.Delete(path);
             path += ".htm";
             StreamWriter sw;
-            int controllerOption = 0;
+            int optionIndex = 0;
             sw = new StreamWriter(path, false, Encoding.GetEncoding("gb2312"));
             sw.WriteLine("<!DOCTYPE HTML  PUBLIC \"-//W3C//DTD HTML 4.01 Transitional//EN\" \"http://www.w3.org/TR/html4/loose.dtd\">");
             // Unlike HTMLQuestion, this page has no head or body start tag. The title is written
@@ -105,16 +104,16 @@ namespace EVMEVO.BaseClass
             // Items are written for any question type that has them, not only choice questions.
             if (ques.Items != null)
             {
-                QuestionItem[] tmp = (QuestionItem[])ques.Items;
-                for (int i = 0; i < tmp.Length; i++)
+                QuestionItem[] items = ques.Items;
+                for (int i = 0; i < items.Length; i++)
                 {
-                    QuestionItem item = tmp[i];
+                    QuestionItem item = items[i];
                     sw.WriteLine(String.Format("<SPAN class=\"option\"><TABLE letter=\"{0}\"{2}><TR><TD class=\"content\">{1}</TD>{3}</TR></TABLE></SPAN>", new object[] 
                         {
-                            "ABCDEFGH".Substring(controllerOption % 8, 1),
+                            "ABCDEFGH".Substring(optionIndex % 8, 1),
                             HTMLItemImage(item.Text),
                             item.IsCorrect && ReciteMode ? " class=\"selected\"" : "",
-                            "ABCDEFGH".Substring(controllerOption++ % 8, 1)
+                            "ABCDEFGH".Substring(optionIndex++ % 8, 1)
                         }));
                 }
             }
@@ -137,11 +136,8 @@ namespace EVMEVO.BaseClass
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static void HTMLAnswerFor(Object ques)
+        private static void HTMLAnswerFor(CQuestion question)
         {
-            // The parameter is Object; a non-CQuestion argument throws InvalidCastException on
-            // this cast.
-            CQuestion question = (CQuestion)ques;
             if ((question.Type == QuestionType.Choises && question.Items == null) || question.Title == null)
             {
                 return;
@@ -160,14 +156,14 @@ namespace EVMEVO.BaseClass
             question.AnswerHTMLPath = path;
         }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static String HTMLImage(Object input)
+        private static String HTMLImage(String input)
         {
             String strresult;
             if (input != null)
             {
                 // Each "<image>" marker becomes an img tag whose src is BaseFolder, so BaseFolder
                 // must be set before this runs. A null input yields an empty string.
-                strresult = Regex.Replace((String)input, "<image>", "<img src=\"" + BaseFolder + "\" alt=\"\"/>").Replace("/temp/", "");
+                strresult = Regex.Replace(input, "<image>", "<img src=\"" + BaseFolder + "\" alt=\"\"/>").Replace("/temp/", "");
             }
             else
             {
@@ -176,13 +172,13 @@ namespace EVMEVO.BaseClass
             return strresult;
         }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static String HTMLItemImage(Object input)
+        private static String HTMLItemImage(String input)
         {
             String strresult;
             if (input != null)
             {
                 // Same as HTMLImage, except the img tag has no alt attribute.
-                strresult = Regex.Replace((String)input, "<image>", "<img src=\"" + BaseFolder + "\" />").Replace("/temp/", "");
+                strresult = Regex.Replace(input, "<image>", "<img src=\"" + BaseFolder + "\" />").Replace("/temp/", "");
             }
             else
             {

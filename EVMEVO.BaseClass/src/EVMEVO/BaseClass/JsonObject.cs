@@ -268,7 +268,7 @@ namespace EVMEVO.BaseClass
                     {
                         // Returns the value text exactly as stored, so a quoted string keeps its
                         // quotes.
-                        return (string)_json.Value;
+                        return _json.Value;
                     }
 
                 }
@@ -294,7 +294,7 @@ namespace EVMEVO.BaseClass
                 _jsonobject = new JsonObject(_json);
                 if (_jsonobject.isValue)
                 {
-                    result = (string)_jsonobject.Value;
+                    result = _jsonobject.Value;
                 }
                 else
                 {
@@ -324,7 +324,7 @@ namespace EVMEVO.BaseClass
                 _jsonobject = new JsonObject(_json);
                 if (_jsonobject.isValue)
                 {
-                    result = (string)_jsonobject.Key;
+                    result = _jsonobject.Key;
                 }
                 else
                 {
@@ -598,7 +598,7 @@ namespace EVMEVO.BaseClass
             string olditem;
             string newitem;
             string oldfront, oldbehind;
-            bool genh, genl;
+            bool isModelValue, isCollectionValue;
             if (!add)
             {
                 if (rawjson.Trim() == "")
@@ -636,22 +636,22 @@ namespace EVMEVO.BaseClass
                 oldfront = rawjson.Substring(0, pos + olditem.IndexOf(':') + 1);
                 pos += olditem.Length;
                 oldbehind = rawjson.Substring(pos, rawjson.Length - pos);
-                genh = value.ToString().StartsWith("{");
-                genl = value.ToString().StartsWith("[");
+                isModelValue = value.ToString().StartsWith("{");
+                isCollectionValue = value.ToString().StartsWith("[");
                 // A value containing a comma is wrapped in quotes so that it stays one item when
                 // the text is split. Objects, arrays and values already quoted are kept as they are.
-                if (value.ToString().IndexOf(',') > -1 && genh == false && genl == false && !value.ToString().StartsWith("\""))
+                if (value.ToString().IndexOf(',') > -1 && isModelValue == false && isCollectionValue == false && !value.ToString().StartsWith("\""))
                 {
                     value = "\"" + value + "\"";
                 }
                 rawjson = oldfront + value + oldbehind;
                 return;
             }
-            genh = value.ToString().StartsWith("{");
-            genl = value.ToString().StartsWith("[");
+            isModelValue = value.ToString().StartsWith("{");
+            isCollectionValue = value.ToString().StartsWith("[");
             // The same quoting rule applies here, but only for keyed entries. A value appended
             // without a key is inserted as is.
-            if (value.ToString().IndexOf(',') > -1 && key != null && genh == false && genl == false && !value.ToString().StartsWith("\""))
+            if (value.ToString().IndexOf(',') > -1 && key != null && isModelValue == false && isCollectionValue == false && !value.ToString().StartsWith("\""))
             {
                 value = "\"" + value + "\"";
             }

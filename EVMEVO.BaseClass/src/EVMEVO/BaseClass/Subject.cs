@@ -40,8 +40,7 @@ namespace EVMEVO.BaseClass
             {
                 string name = "";
 
-                SubjectType subtype = Type;
-                switch (subtype)
+                switch (Type)
                 {
                     case SubjectType.R4DB:
                         name = "高校计算机等级考试高级(E) 无纸化题库";
@@ -194,8 +193,8 @@ namespace EVMEVO.BaseClass
             {
                 // If no config row exists for this type, Rows[0] throws and the catch leaves
                 // ExamNotes null and Duration and ChoisesCount at the -1 set by the constructor.
-                DataTable dtCofig = (DataTable)SQLite.Query("select * from config where SubjectType=" + (int)Type);
-                DataRow row = dtCofig.Rows[0];
+                DataTable dtConfig = SQLite.Query("select * from config where SubjectType=" + (int)Type);
+                DataRow row = dtConfig.Rows[0];
                 ExamNotes = row["ExamNotes"].ToString();
                 // The database value is multiplied by 60 before it is stored, so a value of 120
                 // becomes 7200.
@@ -244,20 +243,17 @@ namespace EVMEVO.BaseClass
                     // The array is created as T[] even though the property is typed CPaper[].
                     // Every element stored in it must therefore be a T.
                     Papers = new T[Sqlitetable.Rows.Count];
-                    int ii = 0;
-                    for (int col = 0; col < Sqlitetable.Rows.Count; col++)
+                    for (int row = 0; row < Sqlitetable.Rows.Count; row++)
                     {
-                        // ii always equals col + 1, so each row fills the slot at its own index.
-                        ++ii;
-                        Papers[ii - 1] = (T)CPaperConstructorInfo.Invoke(new object[] {
+                        Papers[row] = (T)CPaperConstructorInfo.Invoke(new object[] {
                             this,
-                            Sqlitetable.Rows[col]["paperno"].ToString(),
-                            Sqlitetable.Rows[col]["content"].ToString(),
-                            Utility.ToInt(Sqlitetable.Rows[col]["UsedTimes"].ToString()),
-                            Sqlitetable.Rows[col]["Answer"].ToString(),
-                            Utility.ToFloat( Sqlitetable.Rows[col]["Score"].ToString()),
-                            Sqlitetable.Rows[col]["Simple"].ToString() == "Y",
-                Sqlitetable.Rows[col]["PaperClass"].ToString()
+                            Sqlitetable.Rows[row]["paperno"].ToString(),
+                            Sqlitetable.Rows[row]["content"].ToString(),
+                            Utility.ToInt(Sqlitetable.Rows[row]["UsedTimes"].ToString()),
+                            Sqlitetable.Rows[row]["Answer"].ToString(),
+                            Utility.ToFloat( Sqlitetable.Rows[row]["Score"].ToString()),
+                            Sqlitetable.Rows[row]["Simple"].ToString() == "Y",
+                Sqlitetable.Rows[row]["PaperClass"].ToString()
                         });
                     }
                 }
@@ -275,20 +271,18 @@ namespace EVMEVO.BaseClass
                 if (!Utility.IsNull(NewSqlitetable))
                 {
                     NewPapers = new T[NewSqlitetable.Rows.Count];
-                    int ii = 0;
-                    for (int col = 0; col < NewSqlitetable.Rows.Count; col++)
+                    for (int row = 0; row < NewSqlitetable.Rows.Count; row++)
                     {
-                        ++ii;
-                        NewPapers[ii - 1] = (T)CPaperConstructorInfo.Invoke(
+                        NewPapers[row] = (T)CPaperConstructorInfo.Invoke(
                             new object[] {
                             this,
-                            NewSqlitetable.Rows[col]["paperno"].ToString(),
-                            NewSqlitetable.Rows[col]["content"].ToString(),
-                            Utility.ToInt(NewSqlitetable.Rows[col]["UsedTimes"].ToString()),
-                            NewSqlitetable.Rows[col]["Answer"].ToString(),
-                            Utility.ToFloat(NewSqlitetable.Rows[col]["Score"].ToString()),
-                            NewSqlitetable.Rows[col]["Simple"].ToString() == "Y",
-                            NewSqlitetable.Rows[col]["PaperClass"].ToString()
+                            NewSqlitetable.Rows[row]["paperno"].ToString(),
+                            NewSqlitetable.Rows[row]["content"].ToString(),
+                            Utility.ToInt(NewSqlitetable.Rows[row]["UsedTimes"].ToString()),
+                            NewSqlitetable.Rows[row]["Answer"].ToString(),
+                            Utility.ToFloat(NewSqlitetable.Rows[row]["Score"].ToString()),
+                            NewSqlitetable.Rows[row]["Simple"].ToString() == "Y",
+                            NewSqlitetable.Rows[row]["PaperClass"].ToString()
                         });
                     }
                 }

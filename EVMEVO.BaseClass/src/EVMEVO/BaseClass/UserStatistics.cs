@@ -18,8 +18,7 @@ namespace EVMEVO.BaseClass
             DataTable dt = SQLiteUser.Query("select * from userstate where val = 1 limit 10608;");
             if (Utility.IsNull(dt)) 
                 return true;
-            bool flag = UploadToServer("");
-            if (flag)
+            if (UploadToServer(""))
             {
                 SQLiteUser.ExecuteSql("update userstate set val = 0 where val = 1;");
                 SQLiteUser.ExecuteSql("delete from userstate where val = 1;");
@@ -156,35 +155,35 @@ namespace EVMEVO.BaseClass
         {
             // The status number is compared with the int value that Record stores for the event
             // type, so the two must stay in step.
-            return Utility.ToInt(SQLiteUser.QueryOne("select sum(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + 10));
+            return Utility.ToInt(SQLiteUser.QueryOne("select sum(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + (int)UserStatisticsType.ModuleExerciseEnd));
         }
 
         public static int GetExamMinutes(string userguid)
         {
-            return Utility.ToInt(SQLiteUser.QueryOne("select sum(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + 9));
+            return Utility.ToInt(SQLiteUser.QueryOne("select sum(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + (int)UserStatisticsType.ModuleExamEnd));
         }
 
         public static int GetPractisePaperCount(string userguid)
         {
             // count(val) skips rows whose val is null.
-            return Utility.ToInt(SQLiteUser.QueryOne("select count(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + 3));
+            return Utility.ToInt(SQLiteUser.QueryOne("select count(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + (int)UserStatisticsType.PractisePaper));
         }
 
         public static int GetPractiseQuestionCount(string userguid)
         {
-            return Utility.ToInt(SQLiteUser.QueryOne("select count(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + 4));
+            return Utility.ToInt(SQLiteUser.QueryOne("select count(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + (int)UserStatisticsType.PractiseQuestion));
         }
 
         public static int GetMaxScore(string userguid)
         {
-            return Utility.ToInt(SQLiteUser.QueryOne("select max(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + 6));
+            return Utility.ToInt(SQLiteUser.QueryOne("select max(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + (int)UserStatisticsType.Score));
         }
 
         public static float GetAvgScore(string userguid)
         {
             // avg runs over the stored val column, which can hold numbers or quoted text from
             // NumericLiteral.
-            return Utility.ToFloat(SQLiteUser.QueryOne("select avg(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + 6));
+            return Utility.ToFloat(SQLiteUser.QueryOne("select avg(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + (int)UserStatisticsType.Score));
         }
 
         public static float GetRatio(string userguid)
@@ -192,8 +191,8 @@ namespace EVMEVO.BaseClass
             float val;
             int all;
 
-            val = Utility.ToFloat(SQLiteUser.QueryOne("select count(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + 5));
-            all = Utility.ToInt(SQLiteUser.QueryOne("select count(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + 4));
+            val = Utility.ToFloat(SQLiteUser.QueryOne("select count(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + (int)UserStatisticsType.FaultQuestion));
+            all = Utility.ToInt(SQLiteUser.QueryOne("select count(val) from userstate where userguid = '" + Escape(userguid) + "' and status = " + (int)UserStatisticsType.PractiseQuestion));
             // This guard avoids dividing by zero when there are no status 4 rows. It also returns
             // 0 when the two counts are equal. For example, all = 20 and val = 5 gives 15 / 20 =
             // 0.75.
@@ -204,7 +203,7 @@ namespace EVMEVO.BaseClass
 
         public static Dictionary<string, float> GetTagsAccuracy(string userguid)
         {
-            System.Collections.Generic.Dictionary<string, float> hashtable = new System.Collections.Generic.Dictionary<string, float>();
+            Dictionary<string, float> tags = new Dictionary<string, float>();
 
 
             // Joins each question row to its tags through questionlink. Only rows with status 4 or
@@ -218,19 +217,19 @@ namespace EVMEVO.BaseClass
                 {
                     // Only the first row for each codename is kept, and tags with a count of zero
                     // or less are left out.
-                    if (!hashtable.ContainsKey((dr["codename"].ToString()))
+                    if (!tags.ContainsKey((dr["codename"].ToString()))
                         && Utility.ToFloat(dr["cnt"].ToString()) > 0)
-                        hashtable.Add(dr["codename"].ToString(), Utility.ToFloat(dr["cnt"].ToString()));
+                        tags.Add(dr["codename"].ToString(), Utility.ToFloat(dr["cnt"].ToString()));
                 }
             }
 
-            return hashtable;
+            return tags;
 
         }
 
         public static Dictionary<string, int> GetTagsPractiseCount(string userguid)
         {
-            System.Collections.Generic.Dictionary<string, int> hashtable = new System.Collections.Generic.Dictionary<string, int>();
+            Dictionary<string, int> tags = new Dictionary<string, int>();
 
 
             // Counts status 4 rows per tag codename through the same join as the accuracy query.
@@ -241,11 +240,11 @@ namespace EVMEVO.BaseClass
             {
                 foreach (DataRow dr in dataTable.Rows)
                 {
-                    if (!hashtable.ContainsKey((dr["codename"].ToString())))
-                        hashtable.Add(dr["codename"].ToString(),Utility.ToInt(dr["cnt"].ToString()));
+                    if (!tags.ContainsKey((dr["codename"].ToString())))
+                        tags.Add(dr["codename"].ToString(),Utility.ToInt(dr["cnt"].ToString()));
                 }
             }
-            return hashtable;
+            return tags;
 
         }
     }

@@ -68,7 +68,7 @@ namespace EVMEVO.BaseClass
             JsonObject config = new JsonObject(result);
             try
             {
-                return (string)config.GetValue(key);
+                return config.GetValue(key);
             }
             catch
             {
@@ -89,15 +89,13 @@ namespace EVMEVO.BaseClass
             JsonObject obj = new JsonObject(strInfo);
             try
             {
-                bool hasKey = obj.GetJson(strSection) != null;
-
-                if (hasKey)
+                if (obj.GetJson(strSection) != null)
                 {
-                    result = (string)obj.GetJson(strSection).GetValue(key);
+                    result = obj.GetJson(strSection).GetValue(key);
                 }
                 else if (obj.GetCollection(strSection) != null && obj.GetCollection(strSection).GetCollection() != null && obj.GetCollection(strSection).GetCollection().Count > 0)
                 {
-                    result = (string)obj.GetCollection(strSection).GetCollection()[0].GetValue(key);
+                    result = obj.GetCollection(strSection).GetCollection()[0].GetValue(key);
                 }
                 else
                 {
