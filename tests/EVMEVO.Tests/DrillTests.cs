@@ -122,7 +122,7 @@ namespace EVMEVO.Tests
             Show(1, "A");
             drill.OnChoose("A");
             Settle();
-            var boxes = TestDb.AnswerModals(() => Priv.Click(drill, "button3_Click"));
+            var boxes = TestDb.AnswerModals(() => Priv.Click(drill, "lblClose_Click"));
             Assert.Contains("对1题", boxes.Single());
             Assert.True(drill.IsDisposed);
             Assert.Equal("1", SQLite.QueryOne("select count(*) from userstate where status = 10 and userguid = 'u1'"));

@@ -54,7 +54,7 @@ namespace EVMEVO.Tests
             MockExam(f =>
             {
                 Priv.Get<CheckBox>(f, "cbAgree").Checked = true;
-                Priv.Click(f, "button6_Click");
+                Priv.Click(f, "btnBegin_Click");
                 return true;
             });
             return Open<frmExamMain>();
@@ -64,7 +64,7 @@ namespace EVMEVO.Tests
         void TakeExam()
         {
             frmExamMain exam = OpenExam();
-            Priv.Click(exam, "button1_Click");
+            Priv.Click(exam, "btnBeginChoise_Click");
             var choices = Priv.Get<List<CQuestion>>(exam, "m_lstChoise");
             choices[0].UserAnswer = "A";
             choices[1].UserAnswer = "A";
@@ -102,7 +102,7 @@ namespace EVMEVO.Tests
             frmExamMain exam = OpenExam();
             Assert.True(Priv.Get<Panel>(exam, "pnlChoise").Visible);
             Assert.True(Global.Subject.IsExaming);
-            Priv.Click(exam, "button1_Click");
+            Priv.Click(exam, "btnBeginChoise_Click");
             Priv.Click(exam, "btnNext_Click");
             var choices = Priv.Get<List<CQuestion>>(exam, "m_lstChoise");
             Assert.Same(choices[1], Priv.Get<CQuestion>(exam, "m_current"));
@@ -127,7 +127,7 @@ namespace EVMEVO.Tests
         public void AnswersListTheQuestionsThenReturnToTheMainWindow()
         {
             TakeExam();
-            Priv.Click(Open<frmExamConfirm>(), "button5_Click");
+            Priv.Click(Open<frmExamConfirm>(), "btnViewAnswer_Click");
             frmAnswers answers = Open<frmAnswers>();
             string text = answers.Controls.OfType<TextBox>().Single().Text;
             Assert.Contains("总分 1 / 83", text);

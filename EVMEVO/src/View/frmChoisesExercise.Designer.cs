@@ -65,7 +65,7 @@ namespace EVMEVO.View
             this.lblClose.Location = new System.Drawing.Point(862, 6);
             this.lblClose.Size = new System.Drawing.Size(30, 28);
             this.lblClose.Text = "×";
-            this.lblClose.Click += new System.EventHandler(this.button3_Click);
+            this.lblClose.Click += new System.EventHandler(this.lblClose_Click);
             //
             // splitContainer3：题号按钮（每页50个）和翻页
             //
@@ -97,12 +97,12 @@ namespace EVMEVO.View
             this.btnPrev.Size = new System.Drawing.Size(90, 32);
             this.btnPrev.Text = "上一题";
             this.btnPrev.Visible = false;
-            this.btnPrev.Click += new System.EventHandler(this.button6_Click);
+            this.btnPrev.Click += new System.EventHandler(this.btnPrev_Click);
             this.btnNext.Location = new System.Drawing.Point(112, 530);
             this.btnNext.Size = new System.Drawing.Size(90, 32);
             this.btnNext.Text = "下一题";
             this.btnNext.Visible = false;
-            this.btnNext.Click += new System.EventHandler(this.button7_Click);
+            this.btnNext.Click += new System.EventHandler(this.btnNext_Click);
             this.rbIsLike.Appearance = System.Windows.Forms.Appearance.Button;
             this.rbIsLike.Location = new System.Drawing.Point(220, 530);
             this.rbIsLike.Size = new System.Drawing.Size(80, 32);

@@ -108,7 +108,7 @@ namespace EVMEVO.View
                 lblRatio.Text = ratio.ToString("0.00%");
         }
 
-        private void button6_Click(object sender, EventArgs e)
+        private void btnPrev_Click(object sender, EventArgs e)
         {
             m_nIndex--;
             // PerformClick on page-up can change m_nIndex, so the value is saved here and restored
@@ -123,7 +123,7 @@ namespace EVMEVO.View
             m_lstBtn[(m_nIndex - 1) % 50].PerformClick();
         }
 
-        private void button7_Click(object sender, EventArgs e)
+        private void btnNext_Click(object sender, EventArgs e)
         {
             m_nIndex++;
             // With the page starting at 1, reaching question 51 switches to the next page before
@@ -134,7 +134,7 @@ namespace EVMEVO.View
             m_lstBtn[(m_nIndex - 1) % 50].PerformClick();
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void lblClose_Click(object sender, EventArgs e)
         {
             string info = string.Format("您已训练完此部分，正确率 {0}, 坚持{1}, 对{2}题, 错{3}题, 正确率{4}, 速度{5}。", lblProgress.Text, lblTmr.Text,
                     lblRight.Text, lblError.Text, lblRatio.Text, lblSpeed.Text);
@@ -196,7 +196,7 @@ namespace EVMEVO.View
             }
             else
                 return;
-            // The local star state and the checkbox look change only after ToggleRecord reports
+            // The local star state and the checkbox look change only after ToggleLike reports
             // success.
             Questions[m_nIndex - 1].IsLike = !Questions[m_nIndex - 1].IsLike;
             SetLikeControl(rbIsLike, Questions[m_nIndex - 1].IsLike);
@@ -206,8 +206,7 @@ namespace EVMEVO.View
         {
             nSecond += 1;
             lblTmr.Text = new TimeSpan(0, 0, nSecond).ToString();
-            bool bInTiming = nAnswerCount > 0;
-            if (bInTiming)
+            if (nAnswerCount > 0)
             {
                 // Speed is elapsed seconds per answered question, e.g. 90 s over 6 answers shows
                 // 15.0 秒/题.

@@ -48,41 +48,39 @@ namespace EVMEVO.View
         public frmExamConfirm(frmMain frmMain, bool bExamEnd = false)
         {
             m_frmMain = frmMain;
-            bool flag = bExamEnd;
             InitializeComponent();
             // In end mode only pnlExit is shown. pnlInfo and pnlNotes start hidden in the
             // designer, and the exit button is hidden so the candidate cannot go back to the main
             // form.
-            if (!flag) return;
+            if (!bExamEnd) return;
             pnlLogin.Hide();
             pnlExit.Show();
             btnExitExam.Hide();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnNext1_Click(object sender, EventArgs e)
         {
             pnlLogin.Hide();
             pnlInfo.Show();
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void btnNext2_Click(object sender, EventArgs e)
         {
             pnlInfo.Hide();
             pnlNotes.Show();
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void cbAgree_CheckedChanged(object sender, EventArgs e)
         {
             // btnBegin starts disabled in the designer, and only this box enables it.
             btnBegin.Enabled = cbAgree.Checked;
         }
 
-        private void button6_Click(object sender, EventArgs e)
+        private void btnBegin_Click(object sender, EventArgs e)
         {
             // This is only a warning. The exam opens whether or not the browser is found, after
             // the dialog is dismissed.
-            bool flag = Global.Find360Processes();
-            if (flag)
+            if (Global.Find360Processes())
             {
                 new MsgBox("本地计算机存在360浏览器的进程存在！", "NCRE提示", MessageBoxButtons.OK, true).ShowDialog();
             }
@@ -90,7 +88,7 @@ namespace EVMEVO.View
             Close();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnExitExam_Click(object sender, EventArgs e)
         {
             m_frmMain.Show();
             Close();
@@ -102,10 +100,10 @@ namespace EVMEVO.View
             // here before it is shown.
             Global.CenterToParent(this, pnlLogin, true);
             lblExamNo1.Text = Global.ExamNumber;
-            lblSubject.Text = ((EVMEVO.BaseClass.Subject) Global.Subject).Name;
+            lblSubject.Text = Global.Subject.Name;
             // Clearing the box keeps the appended lines from building up on the designer text.
             lblQuestionType.Text = "";
-            List<QuestionType2Score> questionType = ((CPaper) Global.Exam.Paper).GetQuestionType();
+            List<QuestionType2Score> questionType = Global.Exam.Paper.GetQuestionType();
             int index = 0;
             // Only four numerals exist, so a paper with more than four question types throws here.
             // Items 0 and 1 share the first line, then 2 and 3 share the second.
@@ -118,40 +116,39 @@ namespace EVMEVO.View
                     "三",
                     "四"
                 };
-                TextBox txtQuestionType = lblQuestionType;
-                txtQuestionType.Text = txtQuestionType.Text + strArray[index] +
+                lblQuestionType.Text = lblQuestionType.Text + strArray[index] +
                                        Utility.Format(questionType[index].TypeName.ToString(), 20) +
                                        questionType[index].Score + "；";
                 if (index == 1)
-                    txtQuestionType.Text = txtQuestionType.Text + "\r\n";
+                    lblQuestionType.Text = lblQuestionType.Text + "\r\n";
                 else if (index == 0 || index == 2)
-                    txtQuestionType.Text = txtQuestionType.Text + "    ";
+                    lblQuestionType.Text = lblQuestionType.Text + "    ";
                 ++index;
             }
             // Duration is in seconds and the division truncates: 5400 shows 90, and 5430 also
             // shows 90.
-            lblTime2.Text = (((EVMEVO.BaseClass.Subject) Global.Subject).Duration / 60) + "分钟";
+            lblTime2.Text = (Global.Subject.Duration / 60) + "分钟";
             // A multiline TextBox breaks lines only on "\r\n", not on "<br>".
-            lblExamNote.Text = ((EVMEVO.BaseClass.Subject) Global.Subject).ExamNotes.Replace("<br>", "\r\n");
+            lblExamNote.Text = Global.Subject.ExamNotes.Replace("<br>", "\r\n");
             Global.CenterToParent(this, pnlInfo, true);
             lblStuName1.Text = Global.StuName;
-            lblTime.Text = (((EVMEVO.BaseClass.Subject) Global.Subject).Duration / 60) + "分钟，";
+            lblTime.Text = (Global.Subject.Duration / 60) + "分钟，";
             lblIDNo.Text = Global.IDNumber;
             Global.CenterToParent(this, pnlNotes, true);
             Global.CenterToParent(this, pnlExit, true);
             txtExamNo.Text = Global.ExamNumber;
-            lblSubject2.Text = ((EVMEVO.BaseClass.Subject) Global.Subject).Name;
+            lblSubject2.Text = Global.Subject.Name;
             lblStuName2.Text = Global.StuName;
             lblExamNo2.Text = Global.ExamNumber;
         }
 
-        private void button4_Click(object sender, EventArgs e)
+        private void btnBack_Click(object sender, EventArgs e)
         {
             pnlLogin.Show();
             pnlInfo.Hide();
         }
 
-        private void button5_Click(object sender, EventArgs e)
+        private void btnViewAnswer_Click(object sender, EventArgs e)
         {
             new frmAnswers(m_frmMain).Show();
             Close();
@@ -232,7 +229,7 @@ namespace EVMEVO.View
             btnNext1.TabIndex = 7;
             btnNext1.Text = "下一步";
             btnNext1.UseVisualStyleBackColor = false;
-            btnNext1.Click += button2_Click;
+            btnNext1.Click += btnNext1_Click;
             label2.AutoSize = true;
             label2.BackColor = SystemColors.ButtonHighlight;
             label2.Font = new Font("微软雅黑", 14f, FontStyle.Bold, GraphicsUnit.Point, 134);
@@ -292,7 +289,7 @@ namespace EVMEVO.View
             btnBack.TabIndex = 9;
             btnBack.Text = "上一步";
             btnBack.UseVisualStyleBackColor = false;
-            btnBack.Click += button4_Click;
+            btnBack.Click += btnBack_Click;
             btnNext2.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             btnNext2.BackColor = Color.FromArgb(1, 175, 242);
             btnNext2.FlatAppearance.BorderSize = 0;
@@ -307,7 +304,7 @@ namespace EVMEVO.View
             btnNext2.TabIndex = 8;
             btnNext2.Text = "下一步";
             btnNext2.UseVisualStyleBackColor = false;
-            btnNext2.Click += button3_Click;
+            btnNext2.Click += btnNext2_Click;
             pnlNotes.AutoSize = true;
             pnlNotes.BackgroundImage = Resource1.tips;
             pnlNotes.BackgroundImageLayout = ImageLayout.Center;
@@ -370,7 +367,7 @@ namespace EVMEVO.View
             cbAgree.TabIndex = 13;
             cbAgree.Text = "已阅读";
             cbAgree.UseVisualStyleBackColor = false;
-            cbAgree.CheckedChanged += checkBox1_CheckedChanged;
+            cbAgree.CheckedChanged += cbAgree_CheckedChanged;
             lblTime.AutoSize = true;
             lblTime.BackColor = Color.FromArgb(235, 236, 240);
             lblTime.Font = new Font("微软雅黑", 21f, FontStyle.Bold, GraphicsUnit.Point, 134);
@@ -396,7 +393,7 @@ namespace EVMEVO.View
             btnBegin.TabIndex = 8;
             btnBegin.Text = "开始考试";
             btnBegin.UseVisualStyleBackColor = false;
-            btnBegin.Click += button6_Click;
+            btnBegin.Click += btnBegin_Click;
             lblSubject2.BackColor = Color.FromArgb(52, 153, 235);
             lblSubject2.Font = new Font("微软雅黑", 22f, FontStyle.Bold, GraphicsUnit.Point, 134);
             lblSubject2.ForeColor = Color.White;
@@ -454,7 +451,7 @@ namespace EVMEVO.View
             btnViewAnswer.TabIndex = 7;
             btnViewAnswer.Text = "查看答题说明";
             btnViewAnswer.UseVisualStyleBackColor = false;
-            btnViewAnswer.Click += button5_Click;
+            btnViewAnswer.Click += btnViewAnswer_Click;
             label17.AutoSize = true;
             label17.Font = new Font("微软雅黑", 10f, FontStyle.Bold, GraphicsUnit.Point, 134);
             label17.ForeColor = Color.White;
@@ -490,7 +487,7 @@ namespace EVMEVO.View
             btnExitExam.Size = new Size(119, 35);
             btnExitExam.TabIndex = 5;
             btnExitExam.UseVisualStyleBackColor = false;
-            btnExitExam.Click += button1_Click;
+            btnExitExam.Click += btnExitExam_Click;
             lblSubject.AutoSize = true;
             lblSubject.BackColor = Color.Transparent;
             lblSubject.Font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);

@@ -67,7 +67,7 @@ namespace EVMEVO.View
 			this.btnBeginChoise.TabIndex = 5;
 			this.btnBeginChoise.Text = GetString(19348);
 			this.btnBeginChoise.UseVisualStyleBackColor = false;
-			this.btnBeginChoise.Click += this.button1_Click;
+			this.btnBeginChoise.Click += this.btnBeginChoise_Click;
 			this.label4.AutoSize = true;
 			this.label4.Font = new global::System.Drawing.Font("楷体_GB2312", 12f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 134);
 			this.label4.Location = new global::System.Drawing.Point(176, 238);

@@ -134,7 +134,7 @@ namespace EVMEVO.View
         /// <summary>
         /// 开始选择题
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnBeginChoise_Click(object sender, EventArgs e)
         {
             if (m_lstChoise.Count == 0)
                 return;

@@ -80,7 +80,7 @@ namespace EVMEVO.View
         /// Keeps the QR panel centred over the login tab and hidden, and on top so it covers the
         /// inputs when label4 is hovered.
         /// </summary>
-        private void frmOption_Load(object sender, EventArgs e)
+        private void frmLoginReg_Load(object sender, EventArgs e)
         {
             Global.CenterToParent(this.tabPage1, this.pnlQRLogin, true);
             this.pnlQRLogin.Visible = false;
@@ -117,7 +117,6 @@ namespace EVMEVO.View
                 return;
             }
 
-            string deviceSN = Guid.NewGuid().ToString();
             string returnString = "";
             // && short-circuits, so login runs only after the code check succeeds. message then
             // holds the text from whichever call failed.
@@ -125,18 +124,18 @@ namespace EVMEVO.View
                 && ServerHelper.login(tbLoginPhoneNumber.Text, tbLoginCfmCode.Text, out returnString, out message))
             {
                 JsonObject result = new JsonObject(returnString);
-                string accessToken = (string)result.GetJson("data").GetValue("accessToken");
-                string mobile = (string)result.GetJson("data").GetValue("mobile");
-                string rscUrl = (string)result.GetJson("data").GetValue("rscUrl");
-                string avatar = (string)result.GetJson("data").GetValue("avatar");
-                string userName = (string)result.GetJson("data").GetValue("userName");
+                string accessToken = result.GetJson("data").GetValue("accessToken");
+                string mobile = result.GetJson("data").GetValue("mobile");
+                string rscUrl = result.GetJson("data").GetValue("rscUrl");
+                string avatar = result.GetJson("data").GetValue("avatar");
+                string userName = result.GetJson("data").GetValue("userName");
 
                 LoginUserName = userName;
                 Avatar = avatar;
 
                 // The result is not written by this handler, unlike the sign-up path, which stores
                 // it in tbUserSetting.
-                string autologin = (string)RegCrypto.GetMachineString(this.cbLoginAutoLogin.Checked);
+                string autologin = RegCrypto.GetMachineString(this.cbLoginAutoLogin.Checked);
                 SQLiteUser.UpdateOrInsert(accessToken, userName, mobile);
 
                 // Quotes are doubled so the number is a valid SQL string literal. The GUID is read
@@ -193,22 +192,21 @@ namespace EVMEVO.View
                 return;
             }
 
-            string deviceSN = Guid.NewGuid().ToString();
             string returnString = "";
             // Login runs only if registration succeeded, using the same SMS code.
             if (ServerHelper.register(tbRegPhoneNumber.Text, tbRegCfmCode.Text, tbNickName.Text, out message)
                 && ServerHelper.login(tbRegPhoneNumber.Text, tbRegCfmCode.Text, out returnString, out message))
             {
                 JsonObject result = new JsonObject(returnString);
-                string accessToken = (string)result.GetJson("data").GetValue("accessToken");
-                string mobile = (string)result.GetJson("data").GetValue("mobile");
-                string rscUrl = (string)result.GetJson("data").GetValue("rscUrl");
-                string avatar = (string)result.GetJson("data").GetValue("avatar");
-                string userName = (string)result.GetJson("data").GetValue("userName");
+                string accessToken = result.GetJson("data").GetValue("accessToken");
+                string mobile = result.GetJson("data").GetValue("mobile");
+                string rscUrl = result.GetJson("data").GetValue("rscUrl");
+                string avatar = result.GetJson("data").GetValue("avatar");
+                string userName = result.GetJson("data").GetValue("userName");
 
                 Avatar = avatar;
 
-                string autologin = (string)RegCrypto.GetMachineString(cbRegAutoLogin.Checked);
+                string autologin = RegCrypto.GetMachineString(cbRegAutoLogin.Checked);
                 // The placeholders are deliberately out of order. The VALUES columns are userName,
                 // autologin, accessToken, then the time as an unquoted 14-digit yyyyMMddHHmmss
                 // number, then rscUrl, mobile, avatar. Reordering the arguments shifts data into
@@ -216,7 +214,7 @@ namespace EVMEVO.View
                 // key.
                 SQLiteUser.ExecuteSql(string.Format("replace into tbUserSetting values('{0}','{3}','{2}',{1},'{4}','{5}','{6}')", userName.Replace("'", "''"), DateTime.Now.ToString("yyyyMMddHHmmss"), QuoteSqlText(accessToken), QuoteSqlText(autologin), QuoteSqlText(rscUrl), QuoteSqlText(mobile), QuoteSqlText(avatar)));
                 // The name shown is the typed nickname, not the userName the server returned.
-                LoginUserName = (string)tbNickName.Text;
+                LoginUserName = tbNickName.Text;
                 string userGUID = Convert.ToString(SQLiteUser.QueryOne("select userGUID   from tbUserSetting where userMobile = '" + tbRegPhoneNumber.Text.Replace("'", "''") + "'"));
                 Global.AccessToken = accessToken;
                 Global.Subject.UserGUID = userGUID;
@@ -1131,7 +1129,7 @@ namespace EVMEVO.View
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "";
-            this.Load += new System.EventHandler(this.frmOption_Load);
+            this.Load += new System.EventHandler(this.frmLoginReg_Load);
             this.pnlQRLogin.ResumeLayout(false);
             this.pnlQRLogin.PerformLayout();
             this.pnlTitle.ResumeLayout(false);

@@ -30,8 +30,8 @@ namespace EVMEVO.View
             this.btnFaultPapers = new EVMEVO.UsrCtrl.FlatButton();
             this.btnFiles = new EVMEVO.UsrCtrl.FlatButton();
             this.btnAbout = new EVMEVO.UsrCtrl.FlatButton();
-            this.button6 = new EVMEVO.UsrCtrl.FlatButton();
-            this.linkLabel1 = new System.Windows.Forms.LinkLabel();
+            this.btnWebsite = new EVMEVO.UsrCtrl.FlatButton();
+            this.lnkTmall = new System.Windows.Forms.LinkLabel();
             this.pnlHome = new System.Windows.Forms.Panel();
             this.picAvantar2 = new System.Windows.Forms.PictureBox();
             this.lblUsername2 = new System.Windows.Forms.Label();
@@ -127,7 +127,7 @@ namespace EVMEVO.View
             // pnlNav：导航按钮
             //
             this.pnlNav.BackColor = System.Drawing.Color.FromArgb(240, 244, 245);
-            this.pnlNav.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnHome, this.btnPapers, this.btnExam, this.btnChoises, this.btnFaultPapers, this.btnFiles, this.btnAbout, this.button6, this.linkLabel1 });
+            this.pnlNav.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnHome, this.btnPapers, this.btnExam, this.btnChoises, this.btnFaultPapers, this.btnFiles, this.btnAbout, this.btnWebsite, this.lnkTmall });
             this.pnlNav.Dock = System.Windows.Forms.DockStyle.Left;
             this.pnlNav.Width = 160;
             this.btnHome.Text = "首页";
@@ -143,19 +143,19 @@ namespace EVMEVO.View
             this.btnFiles.Text = "文件";
             this.btnFiles.Click += new System.EventHandler(this.btnFiles_Click);
             this.btnAbout.Text = "关于";
-            this.button6.Text = "网站";
-            this.button6.Click += new System.EventHandler(this.button6_Click);
+            this.btnWebsite.Text = "网站";
+            this.btnWebsite.Click += new System.EventHandler(this.btnWebsite_Click);
             int nTop = 20;
-            foreach (System.Windows.Forms.Button btn in new System.Windows.Forms.Button[] { this.btnHome, this.btnPapers, this.btnExam, this.btnChoises, this.btnFaultPapers, this.btnFiles, this.btnAbout, this.button6 })
+            foreach (System.Windows.Forms.Button btn in new System.Windows.Forms.Button[] { this.btnHome, this.btnPapers, this.btnExam, this.btnChoises, this.btnFaultPapers, this.btnFiles, this.btnAbout, this.btnWebsite })
             {
                 btn.Location = new System.Drawing.Point(20, nTop);
                 btn.Size = new System.Drawing.Size(120, 36);
                 nTop += 46;
             }
-            this.linkLabel1.Location = new System.Drawing.Point(20, nTop + 10);
-            this.linkLabel1.Size = new System.Drawing.Size(120, 20);
-            this.linkLabel1.Text = "天猫店铺";
-            this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.lnkTmall.Location = new System.Drawing.Point(20, nTop + 10);
+            this.lnkTmall.Size = new System.Drawing.Size(120, 20);
+            this.lnkTmall.Text = "天猫店铺";
+            this.lnkTmall.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkTmall_LinkClicked);
             //
             // pnlHome：首页
             //
@@ -302,8 +302,8 @@ namespace EVMEVO.View
         private EVMEVO.UsrCtrl.FlatButton btnFaultPapers;
         private EVMEVO.UsrCtrl.FlatButton btnFiles;
         private EVMEVO.UsrCtrl.FlatButton btnAbout;
-        private EVMEVO.UsrCtrl.FlatButton button6;
-        private System.Windows.Forms.LinkLabel linkLabel1;
+        private EVMEVO.UsrCtrl.FlatButton btnWebsite;
+        private System.Windows.Forms.LinkLabel lnkTmall;
         private System.Windows.Forms.Panel pnlHome;
         private System.Windows.Forms.PictureBox picAvantar2;
         private System.Windows.Forms.Label lblUsername2;

@@ -72,7 +72,7 @@ namespace EVMEVO.View
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void mnuUserChangeName_Click(object sender, EventArgs e)
         {
-            frmUsername frmUsername = new frmUsername((string)Global.LoginUserName);
+            frmUsername frmUsername = new frmUsername(Global.LoginUserName);
             if (DialogResult.OK != frmUsername.ShowDialog())
             {
                 return;
@@ -106,9 +106,9 @@ namespace EVMEVO.View
                 }
                 return;
             }
-            JsonObject jsonObject = new JsonObject((object)text);
-            string newValue = (string)((JsonObject)jsonObject.GetJson("AvatarPath")).GetValue("");
-            bool saved = ServerHelper.usersetting((string)Global.LoginUserName, newValue, "" + Global.AccessToken, ref errMsg);
+            JsonObject jsonObject = new JsonObject(text);
+            string newValue = jsonObject.GetJson("AvatarPath").GetValue("");
+            bool saved = ServerHelper.usersetting(Global.LoginUserName, newValue, "" + Global.AccessToken, ref errMsg);
             if (!saved)
             {
                 if (errMsg == "")
@@ -118,7 +118,7 @@ namespace EVMEVO.View
                 return;
             }
             Global.AvatarPath = newValue;
-            ExecuteNonQuery(string.Concat(new string[] { "", newValue, "", (string)Global.LoginUserID, "" }));
+            ExecuteNonQuery(string.Concat(new string[] { "", newValue, "", Global.LoginUserID, "" }));
             try
             {
                 Stream avatarStream = HttpHelper.GetStream(Global.AvatarPath);
@@ -132,11 +132,11 @@ namespace EVMEVO.View
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void lnkTmall_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
             {
-                Process.Start("" + ((EVMEVO.BaseClass.Subject)Global.Subject).TmallLink);
+                Process.Start("" + Global.Subject.TmallLink);
             }
             catch
             {
@@ -168,7 +168,7 @@ namespace EVMEVO.View
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void timer1_Tick(object sender, EventArgs e)
         {
-            System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+            List<string> list = new List<string>();
             foreach (WarnRules rule in lstRules)
             {
                 if (!rule.test())

@@ -14,8 +14,7 @@ namespace EVMEVO.View {
         /// failed second login check, returns true so the caller carries on.
         /// </summary>
         bool CheckLogin() {
-            var e = !Global.IsLogin(out var error);
-            if (!e)
+            if (Global.IsLogin(out var error))
                 return true;
             error = "登录数据更新失败。\n请登录后查看您的成绩及错题。";
             var loginReg = new frmLoginReg(true, error);
@@ -50,8 +49,7 @@ namespace EVMEVO.View {
             if (!CheckLogin())
                 return;
             var frm = new frmOption();
-            var cancelled = DialogResult.Cancel == frm.ShowDialog();
-            if (cancelled)
+            if (DialogResult.Cancel == frm.ShowDialog())
                 return;
             Hide();
             // Mock papers are searched first; First throws InvalidOperationException when none
@@ -63,7 +61,7 @@ namespace EVMEVO.View {
             new frmExamConfirm(this, false).ShowDialog();
         }
 
-        private void button6_Click(object sender, EventArgs e) { try { WebSite.Goto(Global.Website); } catch { } }
+        private void btnWebsite_Click(object sender, EventArgs e) { try { WebSite.Goto(Global.Website); } catch { } }
 
         private void btnPapers_Click(object sender, EventArgs e) {
             pnlUserCenter.Hide();

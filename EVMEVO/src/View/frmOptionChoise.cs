@@ -64,7 +64,7 @@ namespace EVMEVO.View
             DragableControlHelper.MakeDragable(btnBorder, this);
         }
 
-        private void frmOption_Load(object sender, EventArgs e)
+        private void frmOptionChoise_Load(object sender, EventArgs e)
         {
             if (Global.Subject.IsUnlocked)
             {
@@ -155,52 +155,52 @@ namespace EVMEVO.View
 
         int GetAllChoiseCount()
         {
-            int to = 0;
+            int count = 0;
             DataTable dt;
 
             dt = SQLite.Query(Global.AllChoiseSQL());
             if (!dt.IsNull())
             {
-                to = dt.Rows.Count;
+                count = dt.Rows.Count;
             }
-            return to;
+            return count;
         }
         int GetFaultCount()
         {
-            int to = 0;
+            int count = 0;
             DataTable dt;
             dt = SQLite.QueryJoinUser(Global.FaultChoiseSQL());
             if (!dt.IsNull())
             {
-                to = dt.Rows.Count;
+                count = dt.Rows.Count;
             }
-            return to;
+            return count;
         }
         int GetLikeCount()
         {
-            int to = 0;
+            int count = 0;
             DataTable dt;
             dt = SQLite.QueryJoinUser(Global.LikeChoiseSQL());
             if (!dt.IsNull())
             {
-                to = dt.Rows.Count;
+                count = dt.Rows.Count;
             }
 
-            return to;
+            return count;
         }
         int GetTagsCount(string tags)
         {
-            int to = 0;
+            int count = 0;
 
             DataTable dt;
             dt = SQLite.QueryJoinUser(Global.TagsChoiseSQL(tags));
 
             if (!dt.IsNull())
             {
-                to = dt.Rows.Count;
+                count = dt.Rows.Count;
             }
 
-            return to;
+            return count;
         }
 
         private void btnBegin_Click(object sender, EventArgs e)
@@ -301,7 +301,7 @@ namespace EVMEVO.View
             // refresh the tags and counts.
             if (Global.ShowUnlockSubject())
             {
-                frmOption_Load(null, null);
+                frmOptionChoise_Load(null, null);
             }
         }
 
@@ -316,7 +316,7 @@ namespace EVMEVO.View
 
         private static string GetString(int id)
         {
-            return (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(id);
+            return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(id);
         }
 
         #region Designer
@@ -805,7 +805,7 @@ namespace EVMEVO.View
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = GetString(13462);
-            this.Load += new System.EventHandler(frmOption_Load);
+            this.Load += new System.EventHandler(frmOptionChoise_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);

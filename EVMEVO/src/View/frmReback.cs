@@ -27,7 +27,7 @@ namespace EVMEVO.View
             DragableControlHelper.MakeDragable(btnBorder, this);
         }
 
-        private void frmOption_Load(object sender, EventArgs e)
+        private void frmReback_Load(object sender, EventArgs e)
         {
             // The default complaint is filled in only when a question was given; otherwise the box
             // starts empty.
@@ -167,7 +167,7 @@ namespace EVMEVO.View
             this.Name = "frmReback";
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Load += new EventHandler(this.frmOption_Load);
+            this.Load += new EventHandler(this.frmReback_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
