@@ -36,7 +36,7 @@ namespace EVMEVO
                             string curversion = "0.0.0.0";
                             if (File.Exists(filepath))
                                 curversion = new FileInfo(filepath).Length.ToString();
-                            if (curversion != (String)jsonItem.GetValue("Version"))
+                            if (curversion != jsonItem.GetValue("Version"))
                             {
                                 try
                                 {
@@ -53,7 +53,7 @@ namespace EVMEVO
                                     try
                                     {
                                         using (client = new WebClient())
-                                            client.DownloadFile((String)jsonItem.GetValue("Path"), filepath);
+                                            client.DownloadFile(jsonItem.GetValue("Path"), filepath);
                                         if (File.Exists(filepath))
                                             break;
                                     }
@@ -76,7 +76,7 @@ namespace EVMEVO
         /*更新程序模块*/
         public static Boolean CheckModuleUpdate()
         {
-            Boolean reslut = false;
+            Boolean result = false;
             String response = "";
             try
             {
@@ -84,8 +84,7 @@ namespace EVMEVO
                 response = ServerHelper.GetLatestVersion();
                 Utility.WriteLog("- CheckModuleUpdate Response: " + response, true);
 
-                Boolean IsLocalFileNeedUpdate = String.IsNullOrEmpty(response);
-                if (!IsLocalFileNeedUpdate)
+                if (!String.IsNullOrEmpty(response))
                 {
                     JsonObject jsonObject = new JsonObject(response);
                     for (int i = 0; i < jsonObject.GetCollection().Count; i++)
@@ -93,12 +92,11 @@ namespace EVMEVO
                         JsonObject jsonItem = jsonObject.GetCollection()[i];
                         String curpath = Environment.CurrentDirectory + "/" + jsonItem.GetValue("FileName");
                         String curversion = FileVersionInfo.GetVersionInfo(curpath).FileVersion;
-                        Boolean isupdate = (curversion != (String)jsonItem.GetValue("Version"));
-                        if (isupdate)
+                        if (curversion != jsonItem.GetValue("Version"))
                         {
                             Utility.WriteLog("- IsLocalFileNeedUpdate ? " + curversion, true);
-                            reslut = isupdate;
-                            return reslut;
+                            result = true;
+                            return result;
                         }
                     }
                 }
@@ -114,7 +112,7 @@ namespace EVMEVO
                 RecordError(e.ToString());
             }
             Utility.WriteLog("- Update.CheckModuleUpdate End -", true);
-            return reslut;
+            return result;
         }
         private static bool IsInsideFolder(string path, string folder)
         {
@@ -128,13 +126,13 @@ namespace EVMEVO
                 return false;
             }
         }
-        static void RecordError(object s)
+        static void RecordError(string s)
         {
-            SQLite.ExecuteSql("insert into tb_bug_log (logtxt,logdatetime) values ('" + ((String)s ?? "").Replace("'", "''") + "',datetime('" + DateTime.Now.ToString("s") + "'))");
+            SQLite.ExecuteSql("insert into tb_bug_log (logtxt,logdatetime) values ('" + (s ?? "").Replace("'", "''") + "',datetime('" + DateTime.Now.ToString("s") + "'))");
         }
         public static Boolean CheckPapersUpdate()
         {
-            Boolean reslut = false;
+            Boolean result = false;
             String response = "";
             try
             {
@@ -142,24 +140,23 @@ namespace EVMEVO
                 response = ServerHelper.GetLatestPapers();
                 Utility.WriteLog("- CheckPapersUpdate Response: " + response, true);
                 
-                Boolean IsLocalFileNeedUpdate = String.IsNullOrEmpty(response);
-                if (!IsLocalFileNeedUpdate)
+                if (!String.IsNullOrEmpty(response))
                 {
                     JsonObject jsonObject = new JsonObject(response);
 
                     //0 latestPapers
                     JsonObject jsonItem = jsonObject.GetCollection()[0];
                     //1 Papers version now
-                    String data = (String)SQLiteUser.QueryOne($"select latestpapers from latestpaper");
+                    String data = SQLiteUser.QueryOne($"select latestpapers from latestpaper");
                     String curpath = Environment.CurrentDirectory + "/papers/imgs.db";
 
                     
                     
-                    if (((String)data != (String)jsonItem.GetValue("Version")) || !File.Exists(curpath) || new FileInfo(curpath).Length < 1000)
+                    if ((data != jsonItem.GetValue("Version")) || !File.Exists(curpath) || new FileInfo(curpath).Length < 1000)
                     {
                         Utility.WriteLog("- CheckPapersUpdate Checked Update Date: " + data, true);
-                        reslut = true;
-                        return reslut;
+                        result = true;
+                        return result;
                     }
                     
                 }
@@ -176,7 +173,7 @@ namespace EVMEVO
             }
 
             Utility.WriteLog("- Update.CheckPapersUpdate End -", true);
-            return reslut;
+            return result;
         }
     }
 }

@@ -16,40 +16,40 @@ namespace EVMEVO.View
             switch (type)
             {
                 case EVMEVO.BaseClass.QuestionType.cloze:
-                    name = ((string)(GetString(6618)));
+                    name = GetString(6618);
                     break;
                 case EVMEVO.BaseClass.QuestionType.positionTest:
-                    name = ((string)(GetString(6676)));
+                    name = GetString(6676);
                     break;
                 case EVMEVO.BaseClass.QuestionType.listM:
-                    name = ((string)(GetString(6630)));
+                    name = GetString(6630);
                     break;
                 case EVMEVO.BaseClass.QuestionType.Choises:
-                    name = ((string)(GetString(6642)));
+                    name = GetString(6642);
                     break;
                 case EVMEVO.BaseClass.QuestionType.programming:
-                    name = ((string)(GetString(6664)));
+                    name = GetString(6664);
                     break;
                 case EVMEVO.BaseClass.QuestionType.coding:
-                    name = ((string)(GetString(6700)));
+                    name = GetString(6700);
                     break;
                 case EVMEVO.BaseClass.QuestionType.programmingFill:
-                    name = ((string)(GetString(6592)));
+                    name = GetString(6592);
                     break;
                 case EVMEVO.BaseClass.QuestionType.compose:
-                    name = ((string)(GetString(6654)));
+                    name = GetString(6654);
                     break;
                 case EVMEVO.BaseClass.QuestionType.programmingModify:
-                    name = ((string)(GetString(6712)));
+                    name = GetString(6712);
                     break;
                 case EVMEVO.BaseClass.QuestionType.MultiChoises:
-                    name = ((string)(GetString(6582)));
+                    name = GetString(6582);
                     break;
                 case EVMEVO.BaseClass.QuestionType.blank:
-                    name = ((string)(GetString(6688)));
+                    name = GetString(6688);
                     break;
                 case EVMEVO.BaseClass.QuestionType.programmingReading:
-                    name = ((string)(GetString(6604)));
+                    name = GetString(6604);
                     break;
                 // Types without a case here get an empty label rather than an exception.
                 default:
@@ -78,7 +78,7 @@ namespace EVMEVO.View
         {
             // Unparseable text compares as 0, so for example "abc".lt(1) is true and "abc".gt(0)
             // is false.
-            return ((s.ToInt() < n));
+            return s.ToInt() < n;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         /// <summary>
@@ -88,12 +88,12 @@ namespace EVMEVO.View
         {
             // The JSON object is built outside the try block, so an exception thrown while
             // constructing it reaches the caller instead of giving an empty string.
-            EVMEVO.BaseClass.JsonObject input = new EVMEVO.BaseClass.JsonObject(((object)(result)));
+            EVMEVO.BaseClass.JsonObject input = new EVMEVO.BaseClass.JsonObject(result);
             try
             {
                 // Any exception while reading the key, including a failed cast to string, gives an
                 // empty string, so a missing key and an empty value look the same.
-                return ((string)(input.GetValue(key)));
+                return input.GetValue(key);
             }
             catch (System.Exception)
             {
@@ -105,14 +105,14 @@ namespace EVMEVO.View
         public static string GetMsg(this string strInfo, string strSection, string key)
         {
             string value = default(string);
-            EVMEVO.BaseClass.JsonObject input = new EVMEVO.BaseClass.JsonObject(((object)(strInfo)));
+            EVMEVO.BaseClass.JsonObject input = new EVMEVO.BaseClass.JsonObject(strInfo);
             try
             {
                 // A section holding a single object is tried first; a section holding a list is
                 // read only when that lookup returns null.
                 if ((input.GetJson(strSection) != null))
                 {
-                    value = ((string)(input.GetJson(strSection).GetValue(key)));
+                    value = input.GetJson(strSection).GetValue(key);
                 }
                 else if ((input.GetCollection(strSection) != null)
                     && (input.GetCollection(strSection).GetCollection() != null)
@@ -120,18 +120,18 @@ namespace EVMEVO.View
                 {
                     // Only the first element of a non-empty list is read; any further elements are
                     // ignored.
-                    value = ((string)(input.GetCollection(strSection).GetCollection()[0].GetValue(key)));
+                    value = input.GetCollection(strSection).GetCollection()[0].GetValue(key);
                 }
                 else
                 {
-                    value = ((string)(""));
+                    value = "";
                 }
             }
             catch (System.Exception)
             {
                 // Every failure, whether a missing section, a wrong type or a failed lookup, gives
                 // an empty string, never null.
-                value = ((string)(""));
+                value = "";
             }
             return value;
         }
@@ -141,7 +141,7 @@ namespace EVMEVO.View
         /// </summary>
         public static bool le(this string s, int n)
         {
-            return ((s.ToInt() <= n));
+            return s.ToInt() <= n;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         /// <summary>
@@ -149,7 +149,7 @@ namespace EVMEVO.View
         /// </summary>
         public static bool gt(this string s, int n)
         {
-            return ((s.ToInt() > n));
+            return s.ToInt() > n;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         /// <summary>
@@ -157,7 +157,7 @@ namespace EVMEVO.View
         /// </summary>
         public static bool ge(this string s, int n)
         {
-            return ((s.ToInt() >= n));
+            return s.ToInt() >= n;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         /// <summary>
@@ -167,19 +167,19 @@ namespace EVMEVO.View
         {
             // Unparseable text counts as 0, so "x".Add(5) returns 5; the sum is not checked, so
             // int.MaxValue plus a positive b wraps to a negative value.
-            return ((s.ToInt() + b));
+            return s.ToInt() + b;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static string Repeat(int n)
         {
-            string baer = ((string)(""));
+            string result = "";
             // Appends one unit per step, so the result grows by n units and is empty when n is
             // zero or negative.
             for (int i = 0; i < n; i++)
             {
-                baer += ((string)(GetString(6724)));
+                result += GetString(6724);
             }
-            return baer;
+            return result;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         /// <summary>
@@ -208,9 +208,9 @@ namespace EVMEVO.View
             }
             // The log file is opened in append mode and closed after each line; an exception while
             // writing skips the Close call and the file is left open.
-            System.IO.StreamWriter sw = new System.IO.StreamWriter(((string)(System.Windows.Forms.Application.StartupPath + ((string)(GetString(6730))))), true);
+            System.IO.StreamWriter sw = new System.IO.StreamWriter(System.Windows.Forms.Application.StartupPath + GetString(6730), true);
             // Each line is the local time, a separator and the message.
-            sw.WriteLine(((string)(System.DateTime.Now.ToString(((string)(GetString(6164)))) + ((string)(GetString(6750))) + msg)));
+            sw.WriteLine(System.DateTime.Now.ToString(GetString(6164)) + GetString(6750) + msg);
             sw.Close();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -221,12 +221,12 @@ namespace EVMEVO.View
         {
             // Only the file's existence under the startup folder matters; its contents are never
             // read.
-            return System.IO.File.Exists(((string)(System.Windows.Forms.Application.StartupPath + ((string)(GetString(6758))))));
+            return System.IO.File.Exists(System.Windows.Forms.Application.StartupPath + GetString(6758));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetString(int id)
+        internal static string GetString(int id)
         {
-            return ((object)(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(id)));
+            return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(id);
         }
     }
 }

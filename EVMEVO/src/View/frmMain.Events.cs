@@ -68,17 +68,13 @@ namespace EVMEVO.View
 
         private void lnkLogin_LinkClicked(object sender, EventArgs e)
         {
-            if (CheckLogin())
-            {
-            }
+            CheckLogin();
         }
 
         private void lnkReg_LinkClicked(object sender, EventArgs e)
         {
             frmLoginReg frm = new frmLoginReg(false, "");
-            bool bReg = (DialogResult.OK == frm.ShowDialog());
-
-            if (!bReg)
+            if (DialogResult.OK != frm.ShowDialog())
                 return;
 
             Global.LoginUserName = frm.LoginUserName;
@@ -135,8 +131,7 @@ namespace EVMEVO.View
             Global.AvatarPath = "";
             // A running exam is ended and the papers view is shown before the user fields are
             // cleared.
-            bool bExaming = Global.Subject.IsExaming;
-            if (bExaming)
+            if (Global.Subject.IsExaming)
             {
                 s_btnHover(btnPapers);
                 Global.Subject.IsExaming = false;
@@ -153,8 +148,7 @@ namespace EVMEVO.View
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Cancel keeps the window open. Only OK records the quit and exits.
-            bool b = DialogResult.Cancel == new MsgBox("连接数据库错误，确定关闭练习器吗？", "提示", MessageBoxButtons.OKCancel, true).ShowDialog();
-            if (b)
+            if (DialogResult.Cancel == new MsgBox("连接数据库错误，确定关闭练习器吗？", "提示", MessageBoxButtons.OKCancel, true).ShowDialog())
             {
                 e.Cancel = true;
                 return;
