@@ -80,7 +80,7 @@ namespace EVMEVO.Subject
                 result = rkApp.GetValue("").ToString();
                 rkApp.Close();
             }
-            return Convert.ToString(result);
+            return result;
         }
         public override void GetQuestions()
         {
@@ -92,14 +92,12 @@ namespace EVMEVO.Subject
         }
         protected override void GetQuestion(CQuestion ques, int index, QuestionType type)
         {
-            QuestionType HandleType = QuestionType.NULL;
-            HandleType = type;
             // Choice, Word, Excel and PowerPoint questions all return without further handling
             // here.
-            if (HandleType == QuestionType.Choises)
+            if (type == QuestionType.Choises)
                 return;
             else
-                switch (HandleType)
+                switch (type)
                 {
                     case QuestionType.FillIn:
                         return;

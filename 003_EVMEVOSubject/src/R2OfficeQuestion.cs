@@ -363,9 +363,9 @@ namespace EVMEVO.Subject
                 // passed.
                 if (File.Exists(fileName))
                 {
-                    StreamReader stREmReader = new StreamReader(fileName);
-                    string strResult = stREmReader.ReadToEnd();
-                    stREmReader.Close();
+                    StreamReader streamReader = new StreamReader(fileName);
+                    string strResult = streamReader.ReadToEnd();
+                    streamReader.Close();
                     r.IsOK = this.Predicates(strResult, r.Predicate, r.Value1, r.Value2) ? 1 : 0;
                 }
                 return r.IsOK == 1 || orRuleRslt;
@@ -398,8 +398,7 @@ namespace EVMEVO.Subject
                 {
                     // An exception while counting leaves IsOK unchanged, so the rule fails unless
                     // it was already decided.
-                    int tempCountPredicate = GetNodeCount(xd, r);
-                    r.IsOK = this.Predicates(tempCountPredicate.ToString(), r.Predicate, r.Value1, r.Value2) ? 1 : 0;
+                    r.IsOK = this.Predicates(GetNodeCount(xd, r).ToString(), r.Predicate, r.Value1, r.Value2) ? 1 : 0;
                 }
                 catch
                 {
@@ -503,10 +502,10 @@ namespace EVMEVO.Subject
                 {
                     return xn;
                 }
-                XmlNode xnGetedDescendant = GetDescendantNode(xn, DescendantName);
-                if (xnGetedDescendant != null)
+                XmlNode xnFoundDescendant = GetDescendantNode(xn, DescendantName);
+                if (xnFoundDescendant != null)
                 {
-                    return xnGetedDescendant;
+                    return xnFoundDescendant;
                 }
             }
 
@@ -570,20 +569,20 @@ namespace EVMEVO.Subject
 
             foreach (XmlNode xn in xmlNodeList)
             {
-                bool isOKCDepended = false;
+                bool isConditionMet = false;
                 List<XmlNode> xnRefList = new List<XmlNode>();
                 GetDescendantNode(xn, r.TagCondition.RefTag, ref xnRefList);
                 foreach (XmlNode xnRef in xnRefList)
                 {
                     if (r.TagCondition.RefsWhat == LookupText(1524))
                     {
-                        isOKCDepended = this.Predicates(xnRef.InnerText, r.TagCondition.Predicate, r.TagCondition.RefValue);
+                        isConditionMet = this.Predicates(xnRef.InnerText, r.TagCondition.Predicate, r.TagCondition.RefValue);
                     }
                     if (r.TagCondition.RefsWhat == LookupText(1604) && xnRef.Attributes[r.TagCondition.RefAttr] != null)
                     {
-                        isOKCDepended = this.Predicates(xnRef.Attributes[r.TagCondition.RefAttr].Value, r.TagCondition.Predicate, r.TagCondition.RefValue);
+                        isConditionMet = this.Predicates(xnRef.Attributes[r.TagCondition.RefAttr].Value, r.TagCondition.Predicate, r.TagCondition.RefValue);
                     }
-                    if (!isOKCDepended)
+                    if (!isConditionMet)
                     {
                         continue;
                     }
@@ -648,7 +647,7 @@ namespace EVMEVO.Subject
                 xnAn = xd.GetElementsByTagName(r.Tag);
                 // The indexer returns null when no element has this tag, so an unmatched rule gets
                 // no node.
-                retNode = (XmlNode)xnAn[0];
+                retNode = xnAn[0];
                 return retNode;
             }
             List<XmlNode> xmlNodeList = new List<XmlNode>();
@@ -716,20 +715,20 @@ namespace EVMEVO.Subject
 
             foreach (XmlNode xn in xmlNodeList)
             {
-                bool isOKCDepended = false;
+                bool isConditionMet = false;
                 List<XmlNode> xnRefList = new List<XmlNode>();
                 GetDescendantNode(xn, r.TagCondition.RefTag, ref xnRefList);
                 foreach (XmlNode xnRef in xnRefList)
                 {
                     if (r.TagCondition.RefsWhat == LookupText(1524))
                     {
-                        isOKCDepended = this.Predicates(xnRef.InnerText, r.TagCondition.Predicate, r.TagCondition.RefValue);
+                        isConditionMet = this.Predicates(xnRef.InnerText, r.TagCondition.Predicate, r.TagCondition.RefValue);
                     }
                     if (r.TagCondition.RefsWhat == LookupText(1604) && xnRef.Attributes[r.TagCondition.RefAttr] != null)
                     {
-                        isOKCDepended = this.Predicates(xnRef.Attributes[r.TagCondition.RefAttr].Value, r.TagCondition.Predicate, r.TagCondition.RefValue);
+                        isConditionMet = this.Predicates(xnRef.Attributes[r.TagCondition.RefAttr].Value, r.TagCondition.Predicate, r.TagCondition.RefValue);
                     }
-                    if (!isOKCDepended)
+                    if (!isConditionMet)
                     {
                         continue;
                     }
@@ -850,7 +849,7 @@ namespace EVMEVO.Subject
 
         private static string LookupText(int index)
         {
-            return (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
+            return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
         }
     }
 }
