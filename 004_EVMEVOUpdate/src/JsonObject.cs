@@ -39,8 +39,7 @@ namespace EVMEVO.Update
 			get
 			{
 				if (String.IsNullOrEmpty(rawjson.Trim())) return false;
-				bool b = rawjson.StartsWith(GetResourceString(0));
-				return b;
+				return rawjson.StartsWith(GetResourceString(0));
 			}
 		}
 
@@ -53,8 +52,7 @@ namespace EVMEVO.Update
 			get
 			{
 				if (String.IsNullOrEmpty(rawjson.Trim())) return false;
-				bool b = rawjson.StartsWith(GetResourceString(6));
-				return b;
+				return rawjson.StartsWith(GetResourceString(6));
 			}
 		}
 
@@ -69,9 +67,7 @@ namespace EVMEVO.Update
 				if (String.IsNullOrEmpty(rawjson.Trim())) return 0;
 				// A single value counts as one element; a model or collection counts its items.
 				if (isValue) return 1;
-				int i = GetCollection().Count;
-
-				return i;
+				return GetCollection().Count;
 			}
 		}
 
@@ -751,7 +747,7 @@ namespace EVMEVO.Update
 
 		internal static string GetResourceString(int index)
 		{
-			return (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
+			return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
 		}
 
 		#endregion

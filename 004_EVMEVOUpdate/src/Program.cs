@@ -18,13 +18,12 @@ namespace EVMEVO.Update
 
             WriteLog("程序开始运行！");
 
-            string LatestVersion1 = ServerHelper.GetLatestVersion();
-            WriteLog(GetString(216) + LatestVersion1);
+            string latestVersion = ServerHelper.GetLatestVersion();
+            WriteLog(GetString(216) + latestVersion);
 
-            var hasLocalVersion = !string.IsNullOrEmpty(LatestVersion1);
-            if (hasLocalVersion)
+            if (!string.IsNullOrEmpty(latestVersion))
             {
-                var files = new JsonObject(LatestVersion1);
+                var files = new JsonObject(latestVersion);
                 for (int i = 0; i < files.GetCollection().Count; i++)
                 {
                     var file = files.GetCollection()[i];
@@ -73,11 +72,11 @@ namespace EVMEVO.Update
                 var versionCurrent = SQLite.QueryOne("select value from System_Parameter where code='BuildVersion'");//程序当前的版本
                 WriteLog(GetString(580) + versionCurrent);
 
-                var lbl = System.Environment.CurrentDirectory + GetString(644); //更新时生成的文件
+                var papersFile = System.Environment.CurrentDirectory + GetString(644); //更新时生成的文件
 
-                if (versionCurrent != papers.GetValue("Version") || !File.Exists(lbl) || new FileInfo(lbl).Length < 1000L)
+                if (versionCurrent != papers.GetValue("Version") || !File.Exists(papersFile) || new FileInfo(papersFile).Length < 1000L)
                 {
-                    File.Delete(lbl);
+                    File.Delete(papersFile);
 
                     int retry = 3;
                     while (true)
@@ -86,8 +85,8 @@ namespace EVMEVO.Update
                         {
                             if (retry-- < 0) break;
                             using (WebClient webClient = new WebClient())
-                                webClient.DownloadFile(papers.GetValue(GetString(312)), lbl);
-                            if (File.Exists(lbl))
+                                webClient.DownloadFile(papers.GetValue(GetString(312)), papersFile);
+                            if (File.Exists(papersFile))
                             {
                                 //清除已经执行过的数据
                                 var version = papers.GetValue("Version") ?? "";

@@ -44,9 +44,7 @@ namespace EVMEVO.Update
                     try
                     {
                         conn.Open();
-                        int rows;
-                        rows = cmd.ExecuteNonQuery();
-                        return rows;
+                        return cmd.ExecuteNonQuery();
                     }
                     catch (SQLiteException e)
                     {
@@ -68,9 +66,8 @@ namespace EVMEVO.Update
                 try
                 {
                     connection.Open();
-                    SQLiteDataAdapter command;
-                    command = new SQLiteDataAdapter(SQLString, connection);
-                    command.Fill(ds);
+                    SQLiteDataAdapter adapter = new SQLiteDataAdapter(SQLString, connection);
+                    adapter.Fill(ds);
                 }
                 catch (SQLiteException ex)
                 {
@@ -92,9 +89,8 @@ namespace EVMEVO.Update
                 try
                 {
                     connection.Open();
-                    SQLiteDataAdapter command;
-                    command = new SQLiteDataAdapter(SQLString, connection);
-                    command.Fill(ds);
+                    SQLiteDataAdapter adapter = new SQLiteDataAdapter(SQLString, connection);
+                    adapter.Fill(ds);
                     
                     // An empty result gives null, which the caller reads as "no record".
                     if (ds != null && ds.Rows.Count > 0)
@@ -131,7 +127,7 @@ namespace EVMEVO.Update
 
         internal static string LookupConnectionString(int index)
         {
-            return (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
+            return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
         }
     }
 }//end namespace

@@ -15,44 +15,44 @@ namespace EVMEVO.Update
         private static int maxTry = 3;
         private static int currentTry = 0;
 
-        private static string ParsePostData(object strToParse, object cookie)
+        private static string ParsePostData(string strToParse, CookieContainer cookie)
         {
             string result;
-            if (String.IsNullOrEmpty((string)strToParse))
+            if (String.IsNullOrEmpty(strToParse))
                 result = "";
-            else if (((string)strToParse).IndexOf('#') < 0)
-                result = (string)strToParse;
+            else if (strToParse.IndexOf('#') < 0)
+                result = strToParse;
             else
             {
-                strToParse = ((string)strToParse).Replace("{", String.Empty);
-                result = (string)strToParse;
+                strToParse = strToParse.Replace("{", String.Empty);
+                result = strToParse;
             }
             return result;
         }
 
         public static string GetLatestVersion()
         {
-            string html = (string)GetHtml("", "", false, null);
-            return (string)AesDecrypt((string)html, "");
+            string html = GetHtml("", "", false, null);
+            return AesDecrypt(html, "");
         }
 
         public static string GetUpdateFiles()
         {
-            string html = (string)GetHtml("", "", false, null);
-            return (string)AesDecrypt((string)html, "");
+            string html = GetHtml("", "", false, null);
+            return AesDecrypt(html, "");
         }
 
         public static string GetLatestPapers()
         {
-            string html = (string)GetHtml("", "", false, null);
-            return (string)AesDecrypt((string)html, "");
+            string html = GetHtml("", "", false, null);
+            return AesDecrypt(html, "");
         }
 
         public static string GetGUIDs(int SubjectID)
         {
             string postData = "" + SubjectID;
-            string html = (string)GetHtml("", postData, true, null);
-            string decrypt = (string)AesDecrypt((string)html, "");
+            string html = GetHtml("", postData, true, null);
+            string decrypt = AesDecrypt(html, "");
             return decrypt;
         }
 
@@ -76,12 +76,12 @@ namespace EVMEVO.Update
             catch (InvalidOperationException)
             {
                 Microsoft.Win32.RegistryKey lmKey64 = Microsoft.Win32.Registry.LocalMachine;
-                Microsoft.Win32.RegistryKey cspKey64 = (Microsoft.Win32.RegistryKey)lmKey64.OpenSubKey("SOFTWARE\\Microsoft\\Cryptography", true);
+                Microsoft.Win32.RegistryKey cspKey64 = lmKey64.OpenSubKey("SOFTWARE\\Microsoft\\Cryptography", true);
                 if (cspKey64 != null)
                 {
-                    Microsoft.Win32.RegistryKey RSAKey64 = (Microsoft.Win32.RegistryKey)cspKey64.OpenSubKey("RSA", true);
+                    Microsoft.Win32.RegistryKey RSAKey64 = cspKey64.OpenSubKey("RSA", true);
                     if(RSAKey64 == null)
-                        RSAKey64 = (Microsoft.Win32.RegistryKey)cspKey64.CreateSubKey("RSA");
+                        RSAKey64 = cspKey64.CreateSubKey("RSA");
                     if(RSAKey64 != null)
                         RSAKey64.SetValue("EnableCSP", 0, Microsoft.Win32.RegistryValueKind.DWord);
                     try
