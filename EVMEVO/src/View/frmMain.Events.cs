@@ -45,7 +45,7 @@ namespace EVMEVO.View
                 if (!oPaper.NeedUnlock && !Global.Subject.IsExaming)
                 {
                     if (StartFaultExam())
-                        s_btnHover(btnFaultPapers);
+                        ClickNavButton(btnFaultPapers);
                 }
             }
         }
@@ -118,7 +118,7 @@ namespace EVMEVO.View
 
         private void mnuAbout_Click(object sender, EventArgs e)
         {
-            s_btnHover(btnAbout);
+            ClickNavButton(btnAbout);
         }
 
         private void btnLogout_Click(object sender, EventArgs e)
@@ -133,7 +133,7 @@ namespace EVMEVO.View
             // cleared.
             if (Global.Subject.IsExaming)
             {
-                s_btnHover(btnPapers);
+                ClickNavButton(btnPapers);
                 Global.Subject.IsExaming = false;
             }
             lblUserName.Text = "";
@@ -142,7 +142,7 @@ namespace EVMEVO.View
             picAvantar2.Image = null;
             pnlUser.Visible = false;
             pnlLogin.Visible = true;
-            s_btnHover(btnHome);
+            ClickNavButton(btnHome);
         }
 
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
@@ -172,12 +172,12 @@ namespace EVMEVO.View
             }
 
             // When the pointer leaves a row, that row's icons go back to their resting images.
-            // s_correct22 stays for a locked paper or during an exam.
+            // s_redoLocked stays for a locked paper or during an exam.
             if ((m_nLastdgvFaultPapersRowIndex != e.RowIndex) && (m_nLastdgvFaultPapersRowIndex != -1))
             {
                 CPaper oLastPaper = dgvFaultPapers.Rows[m_nLastdgvFaultPapersRowIndex].Tag as CPaper;
-                (dgvFaultPapers[4, m_nLastdgvFaultPapersRowIndex] as DataGridViewImageCell).Value = (oLastPaper.NeedUnlock || Global.Subject.IsExaming) ? s_correct22 : s_correct2;
-                (dgvFaultPapers[5, m_nLastdgvFaultPapersRowIndex] as DataGridViewImageCell).Value = s_del2;
+                (dgvFaultPapers[4, m_nLastdgvFaultPapersRowIndex] as DataGridViewImageCell).Value = (oLastPaper.NeedUnlock || Global.Subject.IsExaming) ? s_redoLocked : s_redo;
+                (dgvFaultPapers[5, m_nLastdgvFaultPapersRowIndex] as DataGridViewImageCell).Value = s_delete;
                 m_nLastdgvFaultPapersRowIndex = -1;
             }
             if (((e.ColumnIndex != 4) && (e.ColumnIndex != 5)) || (e.RowIndex == -1))
@@ -188,12 +188,12 @@ namespace EVMEVO.View
             // repaint.
             if ((m_nLastdgvFaultPapersRowIndex != e.RowIndex) && (e.ColumnIndex == 5))
             {
-                (dgvFaultPapers[e.ColumnIndex, e.RowIndex] as DataGridViewImageCell).Value = s_del;
+                (dgvFaultPapers[e.ColumnIndex, e.RowIndex] as DataGridViewImageCell).Value = s_deleteHover;
             }
             CPaper oPaper = dgvFaultPapers.Rows[e.RowIndex].Tag as CPaper;
             if ((m_nLastdgvFaultPapersRowIndex != e.RowIndex) && (e.ColumnIndex == 4))
             {
-                (dgvFaultPapers[e.ColumnIndex, e.RowIndex] as DataGridViewImageCell).Value = (oPaper.NeedUnlock || Global.Subject.IsExaming) ? s_correct22 : s_correct;
+                (dgvFaultPapers[e.ColumnIndex, e.RowIndex] as DataGridViewImageCell).Value = (oPaper.NeedUnlock || Global.Subject.IsExaming) ? s_redoLocked : s_redoHover;
             }
             // Remembering the row lets the next move restore its icons.
             m_nLastdgvFaultPapersRowIndex = e.RowIndex;
@@ -218,7 +218,7 @@ namespace EVMEVO.View
             if ((e.RowIndex != m_nLastdgvPapersRowIndex) && (m_nLastdgvPapersRowIndex != -1))
             {
                 CPaper oLastPaper = dgvPapers.Rows[m_nLastdgvPapersRowIndex].Tag as CPaper;
-                (dgvPapers[5, m_nLastdgvPapersRowIndex] as DataGridViewImageCell).Value = (oLastPaper.NeedUnlock || Global.Subject.IsExaming) ? s_correct22 : s_correct2;
+                (dgvPapers[5, m_nLastdgvPapersRowIndex] as DataGridViewImageCell).Value = (oLastPaper.NeedUnlock || Global.Subject.IsExaming) ? s_redoLocked : s_redo;
                 m_nLastdgvPapersRowIndex = -1;
             }
             if ((e.ColumnIndex != 5) || (e.RowIndex == -1))
@@ -226,7 +226,7 @@ namespace EVMEVO.View
 
             dgvPapers.Cursor = Cursors.Hand;
             CPaper oPaper = dgvPapers.Rows[e.RowIndex].Tag as CPaper;
-            (dgvPapers[e.ColumnIndex, e.RowIndex] as DataGridViewImageCell).Value = (oPaper.NeedUnlock || Global.Subject.IsExaming) ? s_correct22 : s_correct;
+            (dgvPapers[e.ColumnIndex, e.RowIndex] as DataGridViewImageCell).Value = (oPaper.NeedUnlock || Global.Subject.IsExaming) ? s_redoLocked : s_redoHover;
             m_nLastdgvPapersRowIndex = e.RowIndex;
         }
 

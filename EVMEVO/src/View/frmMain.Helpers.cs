@@ -16,7 +16,7 @@ namespace EVMEVO.View
         /// <summary>
         /// 试卷列表的图标：重做（悬停、平时、锁定）和删除（悬停、平时）。图片资源名未给出，为空。
         /// </summary>
-        static Image s_correct, s_correct2, s_correct22, s_del, s_del2;
+        static Image s_redoHover, s_redo, s_redoLocked, s_deleteHover, s_delete;
 
         public frmMain()
         {
@@ -27,7 +27,7 @@ namespace EVMEVO.View
         /// <summary>
         /// 切换到导航按钮对应的界面
         /// </summary>
-        void s_btnHover(Button b)
+        void ClickNavButton(Button b)
         {
             b.PerformClick();
         }

@@ -86,7 +86,7 @@ namespace EVMEVO.View {
                 row.CreateCells(dgvPapers, i++.ToString(), cPaper.Name, cPaper.Price,
                     isLogin ? cPaper.PrectiseCount : 0f,
                     isLogin ? cPaper.HighestScore : 0,
-                    cPaper.NeedUnlock || Global.Subject.IsExaming ? s_correct22 : s_correct2);
+                    cPaper.NeedUnlock || Global.Subject.IsExaming ? s_redoLocked : s_redo);
                 dgvPapers.Rows.Add(row);
                 ++j;
             }
@@ -99,7 +99,7 @@ namespace EVMEVO.View {
                 row.CreateCells(dgvPapers, i++.ToString(), cPaper.Name, cPaper.Price,
                     isLogin ? cPaper.PrectiseCount : 0f,
                     isLogin ? cPaper.HighestScore : 0,
-                    cPaper.NeedUnlock || Global.Subject.IsExaming ? s_correct22 : s_correct2);
+                    cPaper.NeedUnlock || Global.Subject.IsExaming ? s_redoLocked : s_redo);
                 dgvPapers.Rows.Add(row);
                 ++k;
             }
@@ -138,7 +138,7 @@ namespace EVMEVO.View {
                         dataRow[""].ToString(),
                         dataRow[""].ToString(),
                         dataRow[""].ToString(),
-                        cPaper.NeedUnlock || Global.Subject.IsExaming ? s_correct22 : s_correct2,
+                        cPaper.NeedUnlock || Global.Subject.IsExaming ? s_redoLocked : s_redo,
                         Resources.ReviewText);
                     dgvFaultPapers.Rows.Add(row);
                 }
